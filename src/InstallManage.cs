@@ -1,4 +1,3 @@
-using Newtonsoft.Json.Schema;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -6,9 +5,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using IxsaRio.PluginFunction;
 using IxsaRio.Utils;
-using IxsaRio.WindowsForms;
 
 namespace IxsaRio
 {

@@ -10,6 +10,11 @@ namespace IxsaRio
         /// </summary>
         Silent = 0,
 
+        // 默认、自动与自助安装都是解压安装，即静默安装
+        Default = Silent,
+        Auto = Silent,
+        Selfservice = Silent,
+
         /// <summary>
         /// 引导式安装
         /// </summary>

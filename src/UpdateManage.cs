@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IxsaRio.ServerFile;
-using IxsaRio.WindowsForms;
 using File = System.IO.File;
 using Path = System.IO.Path;
 

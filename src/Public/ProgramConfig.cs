@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
-using IxsaRio.Managers;
 using IxsaRio.ServerFile;
 using IxsaRio.Utils;
 

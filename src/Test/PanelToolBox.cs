@@ -26,13 +26,13 @@ namespace IxsaRio.Test
 
         private void LoadServerFilesToView()
         {
-            var dataList = new List<IxsaRio.AnalysisSoftwareItemViewModel>();
+            var dataList = new List<IxsaRio.Test.AnalysisSoftwareItemViewModel>();
             var netcfg = ServerFileConfig.Instance;
 
             // Contains is ordinal and case-sensitive, so "abc" does not match a tool named "ABC".
             // An empty search text keeps every tool.
             var otherSoftItemViewModels = netcfg.Database.Tools.Where(item => string.IsNullOrEmpty(currentSearchText) || item.SoftwareName.Contains(currentSearchText)) // 添加过滤条件
-                .Select(item => new IxsaRio.AnalysisSoftwareItemViewModel
+                .Select(item => new IxsaRio.Test.AnalysisSoftwareItemViewModel
                 {
                     Type = "辅助工具",
                     Name = item.SoftwareName,

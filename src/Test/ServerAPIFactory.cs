@@ -2,9 +2,9 @@ namespace IxsaRio.Test
 {
     public class ServerAPIFactory
     {
-        public static ExecuteServerAPI CreateServerAPI()
+        public static ServiceAPI CreateServerAPI()
         {
-            return new ExecuteServerAPI();
+            return new ServiceAPI();
         }
     }
 }

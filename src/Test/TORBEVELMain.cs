@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using AntdUI;
-using IxsaRio.Models;
 using IxsaRio.Page;
 using IxsaRio.Properties;
 using IxsaRio.ServerFile;

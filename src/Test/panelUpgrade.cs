@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using IxsaRio.AnalysisSoftware;
 using IxsaRio.ServerFile;
 
 namespace IxsaRio.Test

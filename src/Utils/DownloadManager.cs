@@ -6,22 +6,6 @@ using System.IO;
 namespace IxsaRio.Utils
 {
     /// <summary>
-    /// 下载任务状态
-    /// </summary>
-    public enum DownloadStatus
-    {
-        /// <summary>
-        /// Queued is 0 and Paused is 3; the explicit values leave 1 unused.
-        /// </summary>
-        Queued,
-        Downloading = 2,
-        Paused,
-        Completed = 4,
-        MoveCompleted,
-        Error
-    }
-
-    /// <summary>
     /// 下载任务信息
     /// </summary>
     public class DownloadTaskInfo

@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using IxsaRio.Test;
+
+namespace IxsaRio.Page
+{
+    /// <summary>
+    /// 我的软件：本地已安装的分析软件和插件
+    /// </summary>
+    public partial class panelMySoftware : UserControl
+    {
+        string currentSearchText = string.Empty;
+
+        public panelMySoftware()
+        {
+            InitializeComponent();
+            LoadLocalFilesToView();
+        }
+
+        private void LoadLocalFilesToView()
+        {
+            var db = LocalFileDBHelper.Instance;
+            var dataList = db.GetAnalysisList().Cast<SoftwareFile>().Concat(db.GetPluginFileList())
+                .Where(item => item.Installed && (string.IsNullOrEmpty(currentSearchText) || item.SoftwareName.Contains(currentSearchText)))
+                .Select(item => new LocalFileViewModel
+                {
+                    Name = item.SoftwareName,
+                    Version = item.SoftwareVersion,
+                    UpdateTime = item.UpdateTime,
+                    Description = item.Description,
+                    IconPath = item.IconPath,
+                    FileType = item.FileType,
+                    ExePath = item.ExePath,
+                    DownloadObj = item
+                }).ToList();
+
+            flowLayoutPanel1.Controls.Clear();
+            flowLayoutPanel1.AutoScroll = true;
+            foreach (var item in dataList)
+            {
+                var itemView = new ItemViewAnalysisLocal(item);
+                itemView.Dock = DockStyle.Top;
+                Global.ScaleToCurrentDpi(itemView);
+                flowLayoutPanel1.Controls.Add(itemView);
+            }
+            Global.UpdatePanelVisibility(dataList.Count, panelNoData);
+        }
+
+        public void ReloadData(string keyWord = "")
+        {
+            currentSearchText = keyWord;
+            LoadLocalFilesToView();
+        }
+
+        public void RefreshData()
+        {
+            LoadLocalFilesToView();
+        }
+    }
+}
