@@ -81,6 +81,7 @@ namespace IxsaRio.Page
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "panelUninstall";
             this.Size = new System.Drawing.Size(1104, 646);
+            this.SizeChanged += new System.EventHandler(this.panelUninstall_SizeChanged);
             this.panelNoData.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);

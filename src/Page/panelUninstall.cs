@@ -44,7 +44,24 @@ namespace IxsaRio.Page
                 Global.ScaleToCurrentDpi(itemView);
                 flowLayoutPanel1.Controls.Add(itemView);
             }
+            AdjustItemWidth();
             Global.UpdatePanelVisibility(dataList.Count, panelNoData);
+        }
+
+        /// <summary>
+        /// 子项宽度随列表宽度变化，同 panelUpgrade
+        /// </summary>
+        private void AdjustItemWidth()
+        {
+            foreach (Control itemView in flowLayoutPanel1.Controls)
+            {
+                itemView.Width = flowLayoutPanel1.ClientSize.Width - 50;
+            }
+        }
+
+        private void panelUninstall_SizeChanged(object sender, EventArgs e)
+        {
+            AdjustItemWidth();
         }
 
         public void ReloadData(string keyWord = "")

@@ -79,7 +79,7 @@ namespace IxsaRio.Test
             this.MinimizeBox = false;
             this.Name = "ConfirmUpgradeDialog";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "检查更新";
             this.ResumeLayout(false);
         }

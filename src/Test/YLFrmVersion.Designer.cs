@@ -60,7 +60,7 @@ namespace IxsaRio.Test
             this.MinimizeBox = false;
             this.Name = "YLFrmVersion";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "版本更新";
             this.ResumeLayout(false);
         }
