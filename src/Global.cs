@@ -413,7 +413,7 @@ namespace IxsaRio
                     }
                 }
             }
-            catch (InvalidOperationException)
+            catch (System.ComponentModel.Win32Exception)
             {
                 // 处理无关联程序的常见情况
                 Process.Start("explorer.exe", $"/select,\"{filePath}\"");
