@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using IxsaRio.Test;
@@ -20,9 +21,7 @@ namespace IxsaRio.Page
 
         private void LoadLocalFilesToView()
         {
-            var db = LocalFileDBHelper.Instance;
-            var dataList = db.GetAnalysisList().Cast<SoftwareFile>().Concat(db.GetPluginFileList())
-                .Where(item => item.Installed && (string.IsNullOrEmpty(currentSearchText) || item.SoftwareName.Contains(currentSearchText)))
+            var dataList = GetInstalledFiles(currentSearchText)
                 .Select(item => new LocalFileViewModel
                 {
                     Name = item.SoftwareName,
@@ -45,6 +44,16 @@ namespace IxsaRio.Page
                 flowLayoutPanel1.Controls.Add(itemView);
             }
             Global.UpdatePanelVisibility(dataList.Count, panelNoData);
+        }
+
+        /// <summary>
+        /// 本地数据库中已安装、名称包含关键字的分析软件和插件（卸载页也用）
+        /// </summary>
+        internal static IEnumerable<SoftwareFile> GetInstalledFiles(string keyWord)
+        {
+            var db = LocalFileDBHelper.Instance;
+            return db.GetAnalysisList().Cast<SoftwareFile>().Concat(db.GetPluginFileList())
+                .Where(item => item.Installed && (string.IsNullOrEmpty(keyWord) || item.SoftwareName.Contains(keyWord)));
         }
 
         public void ReloadData(string keyWord = "")

@@ -20,9 +20,7 @@ namespace IxsaRio.Page
 
         private void LoadLocalFilesToView()
         {
-            var db = LocalFileDBHelper.Instance;
-            var dataList = db.GetAnalysisList().Cast<SoftwareFile>().Concat(db.GetPluginFileList())
-                .Where(item => item.Installed && (string.IsNullOrEmpty(currentSearchText) || item.SoftwareName.Contains(currentSearchText)))
+            var dataList = panelMySoftware.GetInstalledFiles(currentSearchText)
                 .Select(item => new LocalFileViewModel
                 {
                     Name = item.SoftwareName,

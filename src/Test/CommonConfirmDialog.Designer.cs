@@ -87,7 +87,7 @@ namespace IxsaRio.Test
         #endregion
 
         private AntdUI.Label lbMessage;
-        private AntdUI.Button btnConfirm;
-        private AntdUI.Button btnCancel;
+        protected AntdUI.Button btnConfirm;
+        protected AntdUI.Button btnCancel;
     }
 }
