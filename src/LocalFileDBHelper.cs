@@ -344,9 +344,10 @@ namespace IxsaRio
                 {
                     try
                     {
-                        // If this throws, the assignment never happens, so the catalogue loaded
-                        // earlier stays in memory and false is returned.
-                        database = XmlHelper.DecodeFile<LocalFileDatabase>(filePath);
+                        // If this throws, or DecodeFile gives null for a file it cannot parse, the
+                        // assignment never happens, so the catalogue loaded earlier stays in memory and
+                        // false is returned.
+                        database = XmlHelper.DecodeFile<LocalFileDatabase>(filePath) ?? throw new InvalidDataException("数据库文件无法解析");
                     }
                     catch (Exception error)
                     {

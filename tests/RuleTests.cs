@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Collections.Generic;
+using IxsaRio;
+using IxsaRio.ServerFile;
+using IxsaRio.Utils;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+/// <summary>
+/// 各项工作所依靠的规则
+/// </summary>
+public class RuleTests : AppTest
+{
+    public RuleTests(AppFixture fx) : base(fx) { }
+
+    [Theory]
+    [InlineData("1.2", "1.2.0", true)]
+    [InlineData("1.10", "1.9", true)]
+    [InlineData("1.9", "1.10", false)]
+    [InlineData("2.0", "1.99.99", true)]
+    [InlineData("3.2.6.6", "3.2.6.7", false)]
+    public void VersionComparisonComparesNumberByNumberAndCountsMissingPartsAsZero(string version1, string version2, bool notLower)
+    {
+        Assert.Equal(notLower, Global.VersionComparison(version1, version2));
+    }
+
+    [Fact]
+    public void UpdateManagerTellsNewInstallVersionUpdateAndNoUpdateApart()
+    {
+        var local = new LocalFileDBHelper(Path.Combine(Dir, "local.dbs"));
+        string installDir = Directory.CreateDirectory(Path.Combine(Dir, "install")).FullName;
+        File.WriteAllText(Path.Combine(installDir, "a.exe"), "");
+        SoftwareFile Local(SoftwareFile file, string name, string version, bool installed, string exe = "a.exe")
+        {
+            file.SoftwareName = name;
+            file.SoftwareVersion = version;
+            file.Installed = installed;
+            file.InstallPath = installDir;
+            file.ExeName = exe;
+            Assert.True(local.AddFileData(file));
+            return file;
+        }
+        var older = Local(new AnalysisSoftwareFile(), "旧版", "1.9.0", true);
+        Local(new AnalysisSoftwareFile(), "同版", "2.0", true);
+        Local(new AnalysisSoftwareFile(), "未装", "2.0", false);
+        Local(new AnalysisSoftwareFile(), "缺执行文件", "2.0", true, "gone.exe");
+        Local(new AnalysisSoftwareFile(), "版本号无效", "v2", true);
+        Local(new ToolFile(), "旧工具", "1.0", true);
+
+        var net = new ServerFileConfigData();
+        foreach (var name in new[] { "旧版", "同版", "未装", "缺执行文件", "版本号无效", "本地没有" })
+            net.AnalysisSoftware.Add(new AnalysisSoftware { SoftwareName = name, FileName = name, Version = name == "旧版" ? "1.10.0" : "2.0" });
+        net.Tools.Add(new ToolSoftware { SoftwareName = "旧工具", FileName = "旧工具", Version = "1.1" });
+
+        var updates = new UpdateManager(local, net).GetFilesNeedingUpdate();
+        Assert.Equal(new Dictionary<string, UpdateType>
+        {
+            ["旧版"] = UpdateType.VersionUpdate,
+            ["同版"] = UpdateType.NoUpdate,
+            ["未装"] = UpdateType.NewInstall,
+            ["缺执行文件"] = UpdateType.NewInstall,
+            ["本地没有"] = UpdateType.NewInstall,
+            ["旧工具"] = UpdateType.VersionUpdate,
+        }, updates.ToDictionary(u => u.Name, u => u.UpdateType));
+        var upgrade = updates.Single(u => u.Name == "旧版");
+        Assert.Same(older, upgrade.LocalFile);
+        Assert.Equal(new[] { "1.9.0", "1.10.0" }, new[] { upgrade.CurrentVersion, upgrade.NewVersion });
+        Assert.Equal(FileType.Tool, updates.Single(u => u.Name == "旧工具").FileType);
+    }
+
+    [Fact]
+    public void LocalDatabaseAddsReplacesUpdatesRemovesAndSurvivesSaveAndReload()
+    {
+        string path = Path.Combine(Dir, "local.dbs");
+        var db = new LocalFileDBHelper(path);
+        AnalysisSoftwareFile Analysis(int versionNumber) => new AnalysisSoftwareFile { SoftwareName = "甲", FileName = "甲", VersionNumber = versionNumber };
+        PluginFile Plugin(int versionNumber) => new PluginFile { SoftwareName = "插件", FileName = "插件", VersionNumber = versionNumber, Installed = true, InstallPath = "装在这里" };
+
+        // 分析软件按名称认重复，插件按名称和版本
+        Assert.True(db.AddFileData(Analysis(1)));
+        Assert.False(db.AddFileData(Analysis(2)));
+        var replacement = Analysis(2);
+        Assert.True(db.AddFileData(replacement, true));
+        Assert.Same(replacement, db.GetAnalysisList().Single());
+        Assert.True(db.AddFileData(Plugin(1)));
+        Assert.True(db.AddFileData(Plugin(2)));
+        Assert.False(db.AddFileData(Plugin(2)));
+        Assert.True(db.AddFileData(new StandardFile { FileName = "规范", StatndrdName = "规范", Tags = new List<FileTag> { new FileTag { Level = 1, TagText = "行业标准" } } }));
+        Assert.False(db.AddFileData(new StandardFile { FileName = "规范", StatndrdName = "规范" }));
+
+        var updated = Analysis(3);
+        Assert.True(db.UpdateAnalysisFile("甲", 0, updated));
+        Assert.False(db.UpdateAnalysisFile("乙", 0, Analysis(3)));
+        Assert.Same(updated, db.GetAnalysisFile("甲"));
+
+        Assert.False(db.RemoveFileData(FileType.Plugin, "插件", 3));
+        Assert.True(db.RemoveFileData(FileType.Plugin, "插件", 1));
+        Assert.Equal(new[] { 2 }, db.GetPluginFileList().Select(p => p.VersionNumber));
+
+        Assert.True(db.Save(path));
+        var reloaded = new LocalFileDBHelper(path);
+        string Dump(LocalFileDBHelper d) => JsonConvert.SerializeObject(new object[] { d.GetAnalysisList(), d.GetPluginFileList(), d.GetStatndrdFileList() });
+        Assert.Equal(Dump(db), Dump(reloaded));
+        Assert.Equal("行业标准", reloaded.GetStandardFile("规范").Tags.Single().TagText);
+        Assert.True(reloaded.RemoveFileData(FileType.Standard, "规范", 0));
+        Assert.True(reloaded.RemoveFileData(FileType.Analysis, "甲", 3));
+        // 损坏的文件不加载，内存里的数据保留
+        string broken = Path.Combine(Dir, "broken.dbs");
+        File.WriteAllText(broken, "<损坏");
+        Assert.False(reloaded.ReLoader(broken));
+        Assert.Single(reloaded.GetPluginFileList());
+        Assert.True(reloaded.ReLoader(Path.Combine(Dir, "missing.dbs")));
+        Assert.Empty(reloaded.GetPluginFileList());
+    }
+
+    [Fact]
+    public void DownloadManagerRefusesAUrlThatIsStillQueued()
+    {
+        // 找不到的文件：第一次失败后等 1 秒重试，这段时间里地址一直在队列里
+        string url = Fx.Base + "/files/missing.zip";
+        var errors = new ConcurrentQueue<string>();
+        using (var manager = new DownloadManager())
+        {
+            manager.StatusChanged += (s, e) => { if (e.Status == DownloadStatus.Error) errors.Enqueue(e.TaskId); };
+            string first = manager.AddDownload(url, Dir, 1, "甲");
+            Assert.NotNull(first);
+            Assert.Null(manager.AddDownload(url, Dir, 1, "乙"));
+            AppFixture.WaitUntil(() => errors.Contains(first) && manager.GetActiveTask(first) == null);
+
+            string again = manager.AddDownload(url, Dir, 0, "乙");
+            Assert.NotNull(again);
+            AppFixture.WaitUntil(() => errors.Contains(again));
+        }
+    }
+
+    [Fact]
+    public void HybridDownloaderResumesAPartialDownloadWithRange()
+    {
+        string url = (string)JObject.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(Fx.InfoUrl))["分析软件"][0]["下载地址"];
+        byte[] whole = new WebClient().DownloadData(url);
+        // 上次运行留下的状态：前一半已经在临时文件里
+        string temp = Path.Combine(Dir, "partial.tmp");
+        File.WriteAllBytes(temp, whole.Take(whole.Length / 2).ToArray());
+        File.WriteAllText(Path.Combine(Dir, "DownloadStates.json"),
+            JsonConvert.SerializeObject(new Dictionary<string, object> { [url] = new { TempFile = temp, DownloadedBytes = whole.Length / 2, RetryCount = 0 } }));
+
+        Environment.CurrentDirectory = Dir;
+        var downloader = new HybridDownloader();
+        Environment.CurrentDirectory = Fx.Root;
+        var progress = new ConcurrentQueue<double>();
+        string target = Path.Combine(Dir, "whole.zip");
+        using (downloader)
+        {
+            downloader.AddDownload(new HybridDownloader.DownloadTask { Url = url, SavePath = target, ProgressCallback = (u, p) => progress.Enqueue(p) });
+            AppFixture.WaitUntil(() => progress.Contains(1001));
+        }
+        Assert.Equal(whole, File.ReadAllBytes(target));
+        Assert.True(progress.First() > 50);
+    }
+}
