@@ -21,18 +21,7 @@ namespace IxsaRio.Page
 
         private void LoadLocalFilesToView()
         {
-            var dataList = GetInstalledFiles(currentSearchText)
-                .Select(item => new LocalFileViewModel
-                {
-                    Name = item.SoftwareName,
-                    Version = item.SoftwareVersion,
-                    UpdateTime = item.UpdateTime,
-                    Description = item.Description,
-                    IconPath = item.IconPath,
-                    FileType = item.FileType,
-                    ExePath = item.ExePath,
-                    DownloadObj = item
-                }).ToList();
+            var dataList = GetInstalledFiles(currentSearchText);
 
             flowLayoutPanel1.Controls.Clear();
             flowLayoutPanel1.AutoScroll = true;
@@ -49,11 +38,23 @@ namespace IxsaRio.Page
         /// <summary>
         /// 本地数据库中已安装、名称包含关键字的分析软件和插件（卸载页也用）
         /// </summary>
-        internal static IEnumerable<SoftwareFile> GetInstalledFiles(string keyWord)
+        internal static List<LocalFileViewModel> GetInstalledFiles(string keyWord)
         {
             var db = LocalFileDBHelper.Instance;
             return db.GetAnalysisList().Cast<SoftwareFile>().Concat(db.GetPluginFileList())
-                .Where(item => item.Installed && (string.IsNullOrEmpty(keyWord) || item.SoftwareName.Contains(keyWord)));
+                .Where(item => item.Installed && (string.IsNullOrEmpty(keyWord) || item.SoftwareName.Contains(keyWord)))
+                .Select(item => new LocalFileViewModel
+                {
+                    Name = item.SoftwareName,
+                    Version = item.SoftwareVersion,
+                    FileSize = item.FileSize,
+                    UpdateTime = item.UpdateTime,
+                    Description = item.Description,
+                    IconPath = item.IconPath,
+                    FileType = item.FileType,
+                    ExePath = item.ExePath,
+                    DownloadObj = item
+                }).ToList();
         }
 
         public void ReloadData(string keyWord = "")

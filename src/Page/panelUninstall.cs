@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using IxsaRio.Test;
 
@@ -20,19 +19,7 @@ namespace IxsaRio.Page
 
         private void LoadLocalFilesToView()
         {
-            var dataList = panelMySoftware.GetInstalledFiles(currentSearchText)
-                .Select(item => new LocalFileViewModel
-                {
-                    Name = item.SoftwareName,
-                    Version = item.SoftwareVersion,
-                    FileSize = item.FileSize,
-                    UpdateTime = item.UpdateTime,
-                    Description = item.Description,
-                    IconPath = item.IconPath,
-                    FileType = item.FileType,
-                    ExePath = item.ExePath,
-                    DownloadObj = item
-                }).ToList();
+            var dataList = panelMySoftware.GetInstalledFiles(currentSearchText);
 
             flowLayoutPanel1.Controls.Clear();
             flowLayoutPanel1.AutoScroll = true;
