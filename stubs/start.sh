@@ -1,4 +1,4 @@
-#!/bin/sh
+#!/usr/bin/env bash
 # 启动命令（代替在 Windows 上直接运行程序）：需要时先构建；启动 stubs/server 的替身服务器（目录、版本记录、软件包下载）；
 # 把 manager.example、updates.example 指向 127.0.0.1；PATH 加上 stubs/bin（explorer.exe 替身）；
 # 在独立的工作目录 run/ 里用 MONO_IOMAP=all 运行程序，没有 DISPLAY 时用 xvfb-run。
@@ -20,6 +20,12 @@ done
 
 mkdir -p "$ROOT/run"
 cd "$ROOT/run"
+# MONO_IOMAP 下程序建 C:\… 目录时用整个名字，读写文件时却当作多级目录：让整名链接到多级目录，两者才是同一处，
+# 设置（config.xml）才能保存；首次启动时把下载目录和安装目录设为绝对路径，运行 才能找到装好的程序
+app='C:/Program Files (x86)/上海岩联/软件管家系统'
+mkdir -p "$app"
+[ -L "${app//\//\\}" ] || ln -s "$app" "${app//\//\\}"
+[ -f "$app/config.xml" ] || printf '<ConfigData><DownloadPath>%s</DownloadPath><AppPackagePath>%s</AppPackagePath></ConfigData>\n' "$PWD/下载" "$PWD/软件安装包" > "$app/config.xml"
 # 服务器要在 /etc/hosts 改好之后启动，才会接受这两个主机名的请求
 if ! curl -sf http://127.0.0.1:50800/index/config >/dev/null 2>&1; then
     mono "$SERVER" 50800 >server.log 2>&1 &
