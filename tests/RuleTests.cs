@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using IxsaRio;
 using IxsaRio.ServerFile;
 using IxsaRio.Utils;
@@ -144,23 +145,57 @@ public class RuleTests : AppTest
     {
         string url = (string)JObject.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(Fx.InfoUrl))["分析软件"][0]["下载地址"];
         byte[] whole = new WebClient().DownloadData(url);
-        // 上次运行留下的状态：前一半已经在临时文件里
-        string temp = Path.Combine(Dir, "partial.tmp");
-        File.WriteAllBytes(temp, whole.Take(whole.Length / 2).ToArray());
-        File.WriteAllText(Path.Combine(Dir, "DownloadStates.json"),
-            JsonConvert.SerializeObject(new Dictionary<string, object> { [url] = new { TempFile = temp, DownloadedBytes = whole.Length / 2, RetryCount = 0 } }));
+        // 另一台服务器不理会 Range，总是回整个文件，也不给长度
+        using var server = Serve(context => { context.Response.SendChunked = true; Write(context, whole); }, out string ignoring);
+        var urls = new[] { url, ignoring };
+        // 上次运行留下的状态：两个地址的前一半都已经在临时文件里
+        File.WriteAllText(Path.Combine(Dir, "DownloadStates.json"), JsonConvert.SerializeObject(urls.ToDictionary(u => u, u =>
+        {
+            string temp = Path.Combine(Dir, Guid.NewGuid() + ".tmp");
+            File.WriteAllBytes(temp, whole.Take(whole.Length / 2).ToArray());
+            return new { TempFile = temp, DownloadedBytes = whole.Length / 2, RetryCount = 0 };
+        })));
 
         Environment.CurrentDirectory = Dir;
         var downloader = new HybridDownloader();
         Environment.CurrentDirectory = Fx.Root;
-        var progress = new ConcurrentQueue<double>();
-        string target = Path.Combine(Dir, "whole.zip");
+        var progress = urls.ToDictionary(u => u, u => new ConcurrentQueue<double>());
+        var targets = urls.ToDictionary(u => u, u => Path.Combine(Dir, Guid.NewGuid() + ".zip"));
         using (downloader)
         {
-            downloader.AddDownload(new HybridDownloader.DownloadTask { Url = url, SavePath = target, ProgressCallback = (u, p) => progress.Enqueue(p) });
-            AppFixture.WaitUntil(() => progress.Contains(1001));
+            // 在界面线程上查询状态（每个地址一个 HEAD）
+            Assert.Equal(Tuple.Create((long)whole.Length / 2, (long)whole.Length), Fx.Ui(() => downloader.GetDownloadStatus())[url]);
+            // 同一地址的第二个任务出队时第一个已完成：跳过它，之后的任务照常下载
+            foreach (var u in new[] { url, url, ignoring })
+                downloader.AddDownload(new HybridDownloader.DownloadTask { Url = u, SavePath = targets[u], ProgressCallback = (_, p) => progress[u].Enqueue(p) });
+            AppFixture.WaitUntil(() => progress.Values.All(p => p.Contains(1001)));
         }
-        Assert.Equal(whole, File.ReadAllBytes(target));
-        Assert.True(progress.First() > 50);
+        Assert.All(urls, u => Assert.Equal(whole, File.ReadAllBytes(targets[u])));
+        Assert.True(progress[url].First() > 50);
+        // 不知道长度时进度不超过 100，读完时报 100
+        Assert.Equal(new double[] { 100, 1001 }, progress[ignoring].Where(p => p > 0));
+    }
+
+    /// <summary>本机空闲端口上的小服务器，每个请求由 reply 回答</summary>
+    static HttpListener Serve(Action<HttpListenerContext> reply, out string url)
+    {
+        var listener = new HttpListener();
+        listener.Prefixes.Add(url = "http://127.0.0.1:" + AppFixture.FreePort() + "/");
+        listener.Start();
+        Task.Run(() =>
+        {
+            while (true)
+            {
+                var context = listener.GetContext();
+                Task.Run(() => { try { reply(context); context.Response.Close(); } catch (Exception) { } });
+            }
+        });
+        return listener;
+    }
+
+    static void Write(HttpListenerContext context, byte[] body)
+    {
+        if (!context.Response.SendChunked) context.Response.ContentLength64 = body.Length;
+        if (context.Request.HttpMethod != "HEAD") context.Response.OutputStream.Write(body, 0, body.Length);
     }
 }

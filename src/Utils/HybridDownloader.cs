@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
@@ -105,7 +106,9 @@ namespace IxsaRio.Utils
         public Dictionary<string, Tuple<long, long>> GetDownloadStatus()
         {
             // Calls GetFileSize synchronously, one HEAD request per entry, each up to the 20
-            // second timeout; an unknown or failed size shows as 0.
+            // second timeout; an unknown or failed size shows as 0. GetFileSize does not resume on
+            // the caller's synchronization context, so waiting on it from the UI thread does not
+            // deadlock.
             return downloadStates.ToDictionary(
                 pair => pair.Key,
                 pair => Tuple.Create(pair.Value.DownloadedBytes, GetFileSize(pair.Key).Result)
@@ -118,7 +121,7 @@ namespace IxsaRio.Utils
             try
             {
                 using (var request = new HttpRequestMessage(HttpMethod.Head, url))
-                using (var response = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
+                using (var response = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead).ConfigureAwait(false))
                 {
                     // A missing Content-Length header and any failure both give 0, so 0 means the
                     // size is unknown, not an empty file.
@@ -162,17 +165,16 @@ namespace IxsaRio.Utils
 
         private async Task DownloadFileAsync(DownloadTask task)
         {
-            // Throws if the state was removed in the meantime, for example after an earlier task
-            // for the same URL finished.
-            var state = downloadStates[task.Url];
+            // 同一地址的前一个任务已完成或已放弃并清理了状态时，这个任务不再下载
+            if (!downloadStates.TryGetValue(task.Url, out var state)) return;
 
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(state.TempFile));
 
-                // Append mode keeps the bytes already written, so together with the Range header
-                // below the new data continues the file.
-                using (var fs = new FileStream(state.TempFile, FileMode.Append, FileAccess.Write,
+                // The bytes already written are kept and each write goes to the end of the file, so
+                // together with the Range header below the new data continues the file.
+                using (var fs = new FileStream(state.TempFile, FileMode.OpenOrCreate, FileAccess.Write,
                            FileShare.Read, BufferSize, true))
                 {
                     var request = new HttpRequestMessage(HttpMethod.Get, task.Url);
@@ -191,12 +193,20 @@ namespace IxsaRio.Utils
                         // counts as a failure and goes through the retry path.
                         response.EnsureSuccessStatusCode();
 
+                        // 服务器不支持Range、返回200和完整内容时，丢弃已保存的部分从头写
+                        if (state.DownloadedBytes > 0 && response.StatusCode != HttpStatusCode.PartialContent)
+                        {
+                            fs.SetLength(0);
+                            state.DownloadedBytes = 0;
+                        }
+
                         var buffer = new byte[BufferSize];
                         long totalRead = state.DownloadedBytes;
                         // Content-Length of a range reply is only the remainder, so the saved byte
                         // count is added back to get the full size; an unknown length gives 0, and
-                        // progress then stays at 0.
-                        var totalSize = totalRead + (response.Content.Headers.ContentLength ?? 0);
+                        // progress then stays at 0 until the body ends, when 100 is reported.
+                        var contentLength = response.Content.Headers.ContentLength;
+                        var totalSize = contentLength.HasValue ? totalRead + contentLength.Value : 0;
 
                         while (true)
                         {
@@ -229,6 +239,8 @@ namespace IxsaRio.Utils
                             task.ProgressCallback?.Invoke(task.Url,
                                 totalSize > 0 ? (double)totalRead / totalSize * 100 : 0);
                         }
+                        // 长度未知时读完才报100，下载管理器据此报告下载完成
+                        if (totalSize == 0) task.ProgressCallback?.Invoke(task.Url, 100);
                     }
                 }
 
@@ -242,6 +254,10 @@ namespace IxsaRio.Utils
                 downloadStates.TryRemove(task.Url, out _);
                 // 1001 is a completion signal outside the 0 to 100 percent range.
                 task.ProgressCallback?.Invoke(task.Url, 1001);
+            }
+            catch (Exception) when (_cts.IsCancellationRequested)
+            {
+                // 释放时取消：保留临时文件和下载状态，下次续传
             }
             catch (Exception ex)
             {
