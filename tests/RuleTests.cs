@@ -176,6 +176,56 @@ public class RuleTests : AppTest
         Assert.Equal(new double[] { 100, 1001 }, progress[ignoring].Where(p => p > 0));
     }
 
+    [Fact]
+    public void DownloadManagerNamesADownloadWithoutACustomNameAfterItsUrlAndReportsAFailedMoveAsError()
+    {
+        var json = JObject.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(Fx.InfoUrl));
+        var urls = json["分析软件"].Select(e => (string)e["下载地址"]).ToList();
+        // 保存位置被同名文件夹占着：下载到 100% 报完成之后移动失败
+        Directory.CreateDirectory(Path.Combine(Dir, "丙.zip"));
+        var statuses = new ConcurrentQueue<(string, DownloadStatus)>();
+        using (var manager = new DownloadManager())
+        {
+            manager.StatusChanged += (s, e) => statuses.Enqueue((e.TaskId, e.Status));
+            string taken = manager.AddDownload((string)json["辅助工具"][0]["下载地址"], Dir, 0, "丙");
+            var named = urls.Select(u => manager.AddDownload(u, Dir)).ToList();
+            AppFixture.WaitUntil(() => statuses.Contains((taken, DownloadStatus.Error)) && named.All(id => statuses.Contains((id, DownloadStatus.MoveCompleted))));
+        }
+        Assert.All(urls, u => Assert.Equal(new WebClient().DownloadData(u), File.ReadAllBytes(Path.Combine(Dir, Path.GetFileName(new Uri(u).LocalPath)))));
+    }
+
+    [Fact]
+    public void DownloadManagerReportsAResumedDownloadThatFailsAsError()
+    {
+        // 不带 Range 的请求回 64 KB，续传（带 Range）回 404
+        using (Serve(context => { if (context.Request.Headers["Range"] == null) Write(context, new byte[65536]); else context.Response.StatusCode = 404; }, out string url))
+        {
+            // 两种恢复各用一个管理器同时进行（每个下载器依次下载，失败重试要等 6 秒）
+            var resumes = new Action<DownloadManager, DownloadTaskInfo>[] { (m, task) => m.ResumeDownloads(task), (m, task) => m.ResumeAllDownloads() };
+            Task.WaitAll(resumes.Select((resume, i) => Task.Run(() =>
+            {
+                string paused = url + "paused" + i, next = url + "next" + i;
+                var statuses = new ConcurrentQueue<(string, DownloadStatus)>();
+                using (var manager = new DownloadManager())
+                {
+                    manager.StatusChanged += (s, e) =>
+                    {
+                        statuses.Enqueue((e.Url, e.Status));
+                        // 第一段到达时暂停，下载器不再读下去
+                        if (e.Url == paused && e.Status == DownloadStatus.Downloading && e.Progress > 0)
+                            manager.PauseDownload(manager.GetActiveTask(e.TaskId));
+                    };
+                    string id = manager.AddDownload(paused, Dir, 3, "暂停" + i);
+                    manager.AddDownload(next, Dir, 3, "其后" + i);
+                    // 排在后面的下载完成时，暂停的那次已经停下
+                    AppFixture.WaitUntil(() => statuses.Contains((next, DownloadStatus.MoveCompleted)));
+                    resume(manager, manager.GetActiveTask(id));
+                    AppFixture.WaitUntil(() => statuses.Contains((paused, DownloadStatus.Error)) && manager.GetActiveTask(id) == null);
+                }
+            })).ToArray());
+        }
+    }
+
     /// <summary>本机空闲端口上的小服务器，每个请求由 reply 回答</summary>
     static HttpListener Serve(Action<HttpListenerContext> reply, out string url)
     {

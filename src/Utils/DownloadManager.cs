@@ -180,10 +180,10 @@ namespace IxsaRio.Utils
                             MaxRetries = 3,
                             ProgressCallback = (downloadUrl, progress) =>
                             {
-                                // This callback has no -1006 branch, so that value lands in the
-                                // Downloading case and is not reported as Error.
                                 if(progress == 1001)
                                     UpdateTaskStatus(taskinfo.TaskID, downloadUrl, progress, DownloadStatus.MoveCompleted);
+                                else if(progress == -1006)
+                                    UpdateTaskStatus(taskinfo.TaskID, downloadUrl, progress, DownloadStatus.Error);
                                 else
                                     UpdateTaskStatus(taskinfo.TaskID, downloadUrl, progress, progress >= 100 ? DownloadStatus.Completed : DownloadStatus.Downloading);
                             }
@@ -216,6 +216,8 @@ namespace IxsaRio.Utils
                         {
                             if (progress == 1001)
                                 UpdateTaskStatus(taskinfo.TaskID, downloadUrl, progress, DownloadStatus.MoveCompleted);
+                            else if (progress == -1006)
+                                UpdateTaskStatus(taskinfo.TaskID, downloadUrl, progress, DownloadStatus.Error);
                             else
                                 UpdateTaskStatus(taskinfo.TaskID, downloadUrl, progress, progress >= 100 ? DownloadStatus.Completed : DownloadStatus.Downloading);
                         }
@@ -273,9 +275,11 @@ namespace IxsaRio.Utils
                 var uri = new Uri(url);
 
                 // The extension always comes from the URL path. With a null custom name, "a/b.zip"
-                // gives ".zip" alone; a path with no extension and no custom name falls back to a
-                // GUID.
-                string fileName = customFileName + Path.GetExtension(uri.LocalPath);
+                // gives "b.zip", the name in the URL; a path with no file name and no custom name
+                // falls back to a GUID.
+                string fileName = string.IsNullOrWhiteSpace(customFileName)
+                    ? Path.GetFileName(uri.LocalPath)
+                    : customFileName + Path.GetExtension(uri.LocalPath);
 
 
                 return string.IsNullOrWhiteSpace(fileName)
@@ -313,17 +317,18 @@ namespace IxsaRio.Utils
         private delegate void DownloadProgressCallback(string url, double progress);
         private void UpdateTaskStatus(string taskId,string url, double progress, DownloadStatus status, Exception error = null)
         {
+            // 任务已被移除（如重复的完成或迟到的回调）时路径为空
+            string savePath = null;
             lock (_lock)
             {
                 if (activeTasks.TryGetValue(taskId, out var taskinfo))
                 {
                     taskinfo.Progress = progress;
                     taskinfo.Status = status;
+                    savePath = taskinfo.SavePath;
                 }
             }
 
-            // FilePath and FileName read activeTasks outside the lock and use the indexer, which
-            // throws KeyNotFoundException when the id has already been removed.
             var args = new DownloadStatusChangedEventArgs
             {
                 TaskId = taskId,
@@ -331,10 +336,10 @@ namespace IxsaRio.Utils
                 Progress = progress,
                 Status = status,
                 Error = error,
-                FilePath = status == DownloadStatus.Completed ? activeTasks[taskId].SavePath : null,
+                FilePath = status == DownloadStatus.Completed ? savePath : null,
             };
             args.FileName = (status == DownloadStatus.Downloading || status == DownloadStatus.Error)
-                              ? Path.GetFileNameWithoutExtension(activeTasks[taskId].SavePath)
+                              ? Path.GetFileNameWithoutExtension(savePath)
                               : null;
 
             // The event fires on the thread that made the callback; Windows Forms handlers have to
