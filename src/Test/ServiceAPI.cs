@@ -45,9 +45,11 @@ namespace IxsaRio.Test
                 }
 
                 // 读取本地文件（其中保存着版本信息模板）
-                StreamReader fileReader = new StreamReader(path);
-                string strFileContent = JObject.ReadFrom(new JsonTextReader(fileReader)).ToString();
-                fileReader.Close();
+                string strFileContent;
+                using (StreamReader fileReader = new StreamReader(path))
+                {
+                    strFileContent = JObject.ReadFrom(new JsonTextReader(fileReader)).ToString();
+                }
 
                 // 获取完就删除
                 File.Delete(path);
@@ -72,30 +74,33 @@ namespace IxsaRio.Test
                 request.ReadWriteTimeout = 10000;
 
                 // 获取响应
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                long totalBytes = response.ContentLength;
-
-                // 打开本地文件流
-                Stream responseStream = response.GetResponseStream();
-                Stream fileStream = new FileStream(filePath, FileMode.Create);
-
-                long totalDownloadBytes = 0;
-                byte[] buffer = new byte[1024];
-                int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
-                onDownloadFileEvent(DownloadFileState.START, totalBytes.ToString());
-                while (bytesRead > 0)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
-                    totalDownloadBytes = bytesRead + totalDownloadBytes;
-                    Application.DoEvents();
-                    fileStream.Write(buffer, 0, bytesRead);
-                    onDownloadFileEvent(DownloadFileState.DOWNLOADING, totalDownloadBytes.ToString());
-                    bytesRead = responseStream.Read(buffer, 0, buffer.Length);
-                    Application.DoEvents();
+                    long totalBytes = response.ContentLength;
+
+                    // 打开本地文件流
+                    using (Stream responseStream = response.GetResponseStream())
+                    using (Stream fileStream = new FileStream(filePath, FileMode.Create))
+                    {
+                        long totalDownloadBytes = 0;
+                        byte[] buffer = new byte[1024];
+                        int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+                        onDownloadFileEvent(DownloadFileState.START, totalBytes.ToString());
+                        while (bytesRead > 0)
+                        {
+                            totalDownloadBytes = bytesRead + totalDownloadBytes;
+                            Application.DoEvents();
+                            fileStream.Write(buffer, 0, bytesRead);
+                            onDownloadFileEvent(DownloadFileState.DOWNLOADING, totalDownloadBytes.ToString());
+                            bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+                            Application.DoEvents();
+                        }
+                        fileStream.Close();
+                        responseStream.Close();
+                        onDownloadFileEvent(DownloadFileState.END, "Success");
+                        return;
+                    }
                 }
-                fileStream.Close();
-                responseStream.Close();
-                onDownloadFileEvent(DownloadFileState.END, "Success");
-                return;
             }
             catch (Exception ex)
             {
@@ -137,6 +142,8 @@ namespace IxsaRio.Test
             catch (Exception ex)
             {
                 onDownloadFileEvent(DownloadFileState.ERROR, ex.Message);
+                // 下载失败时不留旧的或不完整的文件，调用方据此判断失败
+                if (File.Exists(filePath)) File.Delete(filePath);
             }
         }
     }
