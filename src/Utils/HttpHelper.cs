@@ -412,8 +412,11 @@ namespace IxsaRio.Utils
             var request = CreateRequest(url, "GET", headers, null, timeout, cookies, proxy);
 
             // Downloads do not go through GetResponse, so an error status surfaces here as a plain
-            // WebException and not as HttpRequestException.
-            using (var response = (HttpWebResponse)request.GetResponse())
+            // WebException and not as HttpRequestException; its error response is closed first.
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException ex) { ex.Response?.Close(); throw; }
+            using (response)
             using (var responseStream = response.GetResponseStream())
             using (var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write))
             {
@@ -451,7 +454,10 @@ namespace IxsaRio.Utils
         {
             var request = CreateRequest(url, "GET", headers, null, timeout, cookies, proxy);
 
-            using (var response = (HttpWebResponse)await request.GetResponseAsync())
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)await request.GetResponseAsync(); }
+            catch (WebException ex) { ex.Response?.Close(); throw; }
+            using (response)
             using (var responseStream = response.GetResponseStream())
             using (var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write))
             {
