@@ -114,6 +114,8 @@ public class RuleTests : AppTest
         string broken = Path.Combine(Dir, "broken.dbs");
         File.WriteAllText(broken, "<损坏");
         Assert.False(reloaded.ReLoader(broken));
+        Assert.Throws<InvalidDataException>(() => XmlHelper.AutoSave(new FileTag(), broken, null));
+        Assert.Equal("<损坏", File.ReadAllText(broken));
         Assert.Single(reloaded.GetPluginFileList());
         Assert.True(reloaded.ReLoader(Path.Combine(Dir, "missing.dbs")));
         Assert.Empty(reloaded.GetPluginFileList());

@@ -126,8 +126,11 @@ namespace IxsaRio.Utils
                 result.Add(item);
             }
 
-            // A missing or unreadable file gives null, which is then treated as an empty list.
+            // A missing file gives null, which is then treated as an empty list.
             var currentList = existingList ?? DecodeFile<List<T>>(fullPath);
+            // 文件存在却读不出时不覆盖它，免得丢掉已存的条目
+            if (currentList == null && File.Exists(fullPath))
+                throw new InvalidDataException($"文件 {fullPath} 无法解析");
             if (currentList != null && currentList.Count > 0)
             {
                 result.AddRange(currentList);
@@ -161,6 +164,9 @@ namespace IxsaRio.Utils
             var result = new List<T>(items);
 
             var existingList = DecodeFile<List<T>>(fullPath);
+            // 文件存在却读不出时不覆盖它，免得丢掉已存的条目
+            if (existingList == null && File.Exists(fullPath))
+                throw new InvalidDataException($"文件 {fullPath} 无法解析");
             if (existingList != null && existingList.Count > 0)
             {
                 result.AddRange(existingList);
