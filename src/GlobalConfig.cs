@@ -104,8 +104,8 @@ namespace IxsaRio
         // 下载目录属性
         public static string DownloadPath
         {
-            // _configData is set by the static constructor, and on a load failure it holds empty
-            // defaults, so these getters may return null.
+            // _configData is set by the static constructor, and on a load failure it holds the
+            // default folders, as on first run.
             get => _configData.DownloadPath;
             set
             {
@@ -161,9 +161,13 @@ namespace IxsaRio
             }
             catch
             {
-                // Any read or parse failure falls back to an object whose paths are null, not to
-                // the default folders.
-                _configData = new ConfigData(); // 加载失败时用默认值
+                // Any read or parse failure falls back to the default folders; the unreadable file
+                // is left as it is.
+                _configData = new ConfigData // 加载失败时用默认值
+                {
+                    DownloadPath = Path.Combine(AppDataPath, "下载"),
+                    AppPackagePath = Path.Combine(AppDataPath, "软件安装包")
+                };
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Collections.Generic;
 using IxsaRio;
 using IxsaRio.ServerFile;
@@ -119,6 +120,25 @@ public class RuleTests : AppTest
         Assert.Single(reloaded.GetPluginFileList());
         Assert.True(reloaded.ReLoader(Path.Combine(Dir, "missing.dbs")));
         Assert.Empty(reloaded.GetPluginFileList());
+    }
+
+    [Fact]
+    public void SettingsThatCannotBeReadFallBackToTheDefaultFolders()
+    {
+        var configFile = typeof(GlobalConfig).GetField("configFilePath", BindingFlags.NonPublic | BindingFlags.Static);
+        string saved = (string)configFile.GetValue(null), broken = Path.Combine(Dir, "config.xml");
+        File.WriteAllText(broken, "<损坏");
+        configFile.SetValue(null, broken);
+        try
+        {
+            GlobalConfig.LoadSettings();
+            Assert.Equal(Path.Combine(GlobalConfig.AppDataPath, "下载"), GlobalConfig.DownloadPath);
+            Assert.Equal(Path.Combine(GlobalConfig.AppDataPath, "软件安装包"), GlobalConfig.AppPackagePath);
+        }
+        finally
+        {
+            configFile.SetValue(null, saved);
+        }
     }
 
     [Fact]
