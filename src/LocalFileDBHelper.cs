@@ -450,12 +450,14 @@ namespace IxsaRio
         {
             // Rebuilds the index if it is stale, so the level lookup covers the current catalogue.
             EnsureIndexesBuilt();
-
-            if (_tagLevelIndex.TryGetValue(level, out var files))
+            lock (databaseLock)
             {
-                return files.Distinct().ToList();
+                if (_tagLevelIndex.TryGetValue(level, out var files))
+                {
+                    return files.Distinct().ToList();
+                }
+                return new List<FileItem>();
             }
-            return new List<FileItem>();
         }
 
         /// <summary>
@@ -473,41 +475,45 @@ namespace IxsaRio
                 return new List<FileItem>();
             }
 
-            IEnumerable<FileItem> result = null;
-
-            if (tagText != null)
+            // 索引和其中的列表都在锁内读取，另一个线程重建索引时不会读到一半
+            lock (databaseLock)
             {
-                // If the tag text is unknown, no item can match both filters, so the method
-                // returns at once.
-                if (_tagTextIndex.TryGetValue(tagText, out var taggedFiles))
-                {
-                    result = taggedFiles;
-                }
-                else
-                {
-                    return new List<FileItem>();
-                }
-            }
+                IEnumerable<FileItem> result = null;
 
-            if (level != null)
-            {
-                if (_tagLevelIndex.TryGetValue(level.Value, out var filesWithLevel))
+                if (tagText != null)
                 {
-                    // The two filters are combined with AND. For example, text matches {A, B} and
-                    // level matches {B, C}, giving {B}. Intersect uses the default equality of
-                    // FileItem. When only a level is given, result is still null, so the level
-                    // list is used directly.
-                    result = result?.Intersect(filesWithLevel) ?? filesWithLevel;
+                    // If the tag text is unknown, no item can match both filters, so the method
+                    // returns at once.
+                    if (_tagTextIndex.TryGetValue(tagText, out var taggedFiles))
+                    {
+                        result = taggedFiles;
+                    }
+                    else
+                    {
+                        return new List<FileItem>();
+                    }
                 }
-                else
-                {
-                    return new List<FileItem>();
-                }
-            }
 
-            // Here result is never null, because at least one filter was given and each missing
-            // key has already returned.
-            return result.Distinct().ToList();
+                if (level != null)
+                {
+                    if (_tagLevelIndex.TryGetValue(level.Value, out var filesWithLevel))
+                    {
+                        // The two filters are combined with AND. For example, text matches {A, B} and
+                        // level matches {B, C}, giving {B}. Intersect uses the default equality of
+                        // FileItem. When only a level is given, result is still null, so the level
+                        // list is used directly.
+                        result = result?.Intersect(filesWithLevel) ?? filesWithLevel;
+                    }
+                    else
+                    {
+                        return new List<FileItem>();
+                    }
+                }
+
+                // Here result is never null, because at least one filter was given and each missing
+                // key has already returned.
+                return result.Distinct().ToList();
+            }
         }
         /// <summary>
         /// 确保索引已构建（延迟加载策略）

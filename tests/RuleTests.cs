@@ -123,6 +123,38 @@ public class RuleTests : AppTest
     }
 
     [Fact]
+    public void TagQueriesGiveWholeResultsWhileAnotherThreadChangesTheCatalogue()
+    {
+        var db = new LocalFileDBHelper(Path.Combine(Dir, "none.dbs"));
+        PluginFile Tagged(string name) => new PluginFile { SoftwareName = name, Tags = new List<FileTag> { new FileTag { Level = 1, TagText = "标签" } } };
+        for (int i = 0; i < 500; i++) db.AddFileData(Tagged("插件" + i));
+        var until = DateTime.Now.AddSeconds(1);
+        var changes = new System.Threading.Thread(() =>
+        {
+            while (DateTime.Now < until) { db.AddFileData(Tagged("新插件")); db.RemoveFileData(FileType.Plugin, "新插件", 0); }
+        });
+        // 每次改动后下一次查询重建索引：几个线程同时查询，一个重建时别的正在读
+        var errors = new ConcurrentQueue<Exception>();
+        var queries = Enumerable.Range(0, 8).Select(_ => new System.Threading.Thread(() =>
+        {
+            try
+            {
+                while (DateTime.Now < until)
+                {
+                    Assert.True(db.GetFilesByTagLevel(1).Count >= 500);
+                    Assert.True(db.GetFilesByTag("标签", 1).Count >= 500);
+                }
+            }
+            catch (Exception ex) { errors.Enqueue(ex); }
+        })).ToList();
+        changes.Start();
+        queries.ForEach(t => t.Start());
+        queries.ForEach(t => t.Join());
+        changes.Join();
+        Assert.Empty(errors);
+    }
+
+    [Fact]
     public void SettingsThatCannotBeReadFallBackToTheDefaultFolders()
     {
         var configFile = typeof(GlobalConfig).GetField("configFilePath", BindingFlags.NonPublic | BindingFlags.Static);
