@@ -954,10 +954,10 @@ namespace IxsaRio
             {
                 try
                 {
-                    // The stored StatndrdName is compared with the new item's FileName. Remove,
-                    // Update and Get, by contrast, compare StatndrdName with the name argument.
+                    // Standards are keyed by StatndrdName, the same key Remove, Update and Get
+                    // use.
                     var existingFile = database.StatndrdFile.FirstOrDefault(f =>
-                        f.StatndrdName == file.FileName);
+                        f.StatndrdName == file.StatndrdName);
 
                     if (existingFile != null)
                     {

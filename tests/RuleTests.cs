@@ -94,6 +94,7 @@ public class RuleTests : AppTest
         Assert.False(db.AddFileData(Plugin(2)));
         Assert.True(db.AddFileData(new StandardFile { FileName = "规范", StatndrdName = "规范", Tags = new List<FileTag> { new FileTag { Level = 1, TagText = "行业标准" } } }));
         Assert.False(db.AddFileData(new StandardFile { FileName = "规范", StatndrdName = "规范" }));
+        Assert.False(db.AddFileData(new StandardFile { FileName = "规范.pdf", StatndrdName = "规范" }));
 
         var updated = Analysis(3);
         Assert.True(db.UpdateAnalysisFile("甲", 0, updated));
