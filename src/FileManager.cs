@@ -200,6 +200,7 @@ namespace IxsaRio
                     return;
             }
             string softwareId = softwareFile.SerialNumber;
+            bool uninstalled = false;
             try
             {
                 switch (softwareFile.FileType)
@@ -211,9 +212,22 @@ namespace IxsaRio
                         softwareFile.Installed = false;
                         softwareFile.InstallPath = null;
                         LocalFileDBHelper.Instance.UpdateAnalysisFile(softwareFile.SoftwareName, softwareFile.VersionNumber, softwareFile as AnalysisSoftwareFile);
+                        uninstalled = true;
                         if (register)
                         {
                             RegisterAnalysisFileType(softwareFile as AnalysisSoftwareFile, false);
+                        }
+                        break;
+                    case FileType.Tool:
+                        var installer2 = new SoftwareInstaller(softwareFile);
+                        await installer2.UninstallAsync();
+                        softwareFile.Installed = false;
+                        softwareFile.InstallPath = null;
+                        LocalFileDBHelper.Instance.UpdateToolFile(softwareFile.SoftwareName, softwareFile.VersionNumber, softwareFile as ToolFile);
+                        uninstalled = true;
+                        if (register)
+                        {
+                            RegisterToolFileType(softwareFile as ToolFile, false);
                         }
                         break;
                     case FileType.Plugin:
@@ -222,6 +236,7 @@ namespace IxsaRio
                         softwareFile.Installed = false;
                         softwareFile.InstallPath = null;
                         LocalFileDBHelper.Instance.UpdatePluginFile(softwareFile.SoftwareName, softwareFile.VersionNumber, softwareFile as PluginFile);
+                        uninstalled = true;
                         break;
                     default:
                         InstallStatusChanged?.Invoke(this, new InstallProgressEventArgs("", InstallStatus.Failed,
@@ -239,9 +254,12 @@ namespace IxsaRio
             finally
             {
                 LocalFileDBHelper.Instance.Save();
-                InstallStatusChanged?.Invoke(this,
-                    new InstallProgressEventArgs(softwareId, InstallStatus.Finished, softwareFile.SoftwareName, 100, "安装完成!"));
-
+                // 卸载出错或类型不支持时已报过失败，不再报完成
+                if (uninstalled)
+                {
+                    InstallStatusChanged?.Invoke(this,
+                        new InstallProgressEventArgs(softwareId, InstallStatus.Finished, softwareFile.SoftwareName, 100, "安装完成!"));
+                }
             }
         }
 

@@ -143,6 +143,38 @@ public class JobTests : AppTest
     }
 
     [Fact]
+    public async Task UninstallingAToolClearsItAndAFailedUninstallIsNotReportedFinished()
+    {
+        await Fx.LoadCatalogue();
+        var tool = (ToolFile)new ToolFile().ByDownloadFile(Catalogue.Tools[0], new SoftwareConverterArg());
+        tool.Installed = true;
+        string dir = tool.InstallPath = Directory.CreateDirectory(Path.Combine(Dir, "装好的", tool.SoftwareName)).FullName;
+        LocalFileDBHelper.Instance.AddFileData(tool);
+        var guided = RecordInstalled(Catalogue.AnalysisSoftware[0], "0.1.0");
+        guided.InstallType = InstallTypeEnum.Guided;
+        var installs = new ConcurrentQueue<InstallProgressEventArgs>();
+        EventHandler<InstallProgressEventArgs> onInstall = (s, e) => installs.Enqueue(e);
+        FileManager.Instance.InstallStatusChanged += onInstall;
+        try
+        {
+            await Fx.UiAsync(() => FileManager.Instance.UninstallSoftware(tool));
+            Assert.False(Directory.Exists(dir));
+            Assert.False(LocalFileDBHelper.Instance.GetToolFile(tool.SoftwareName).Installed);
+            Assert.DoesNotContain(installs, e => e.Status == InstallStatus.Failed);
+
+            // 引导式安装不支持卸载：只报失败
+            installs = new ConcurrentQueue<InstallProgressEventArgs>();
+            await Fx.UiAsync(() => FileManager.Instance.UninstallSoftware(guided));
+            Assert.Contains(installs, e => e.Status == InstallStatus.Failed);
+            Assert.DoesNotContain(installs, e => e.Status == InstallStatus.Finished);
+        }
+        finally
+        {
+            FileManager.Instance.InstallStatusChanged -= onInstall;
+        }
+    }
+
+    [Fact]
     public async Task DownloadingResourcesFromTheirCardsRecordsEachWithItsFile()
     {
         await Fx.LoadCatalogue();
