@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.IO;
@@ -42,7 +43,8 @@ namespace IxsaRio
         public event EventHandler<InstallProgressEventArgs> InstallStatusChanged;
         public event EventHandler<DownloadStatusChangedEventArgs> StatusChanged;
         Dictionary<string, FileDownLoadTask> taskList = new Dictionary<string, FileDownLoadTask>();
-        FileItem installFile = new FileItem();
+        // 下载完成时记下的文件，按任务号存放，移动完成时各取各的
+        ConcurrentDictionary<string, FileItem> installFiles = new ConcurrentDictionary<string, FileItem>();
 
         public FileManager()
         {
@@ -409,7 +411,7 @@ namespace IxsaRio
                     DownloadCompleted(e.TaskId);
                     break;
                 case DownloadStatus.MoveCompleted:
-                    MovedCompleted();
+                    MovedCompleted(e.TaskId);
                     break;
                 case DownloadStatus.Error:
                     needRemoveTask = true;
@@ -474,16 +476,17 @@ namespace IxsaRio
             file.ByDownloadFile(fileInfo, arg);
             InsertDB(task.Type, file);
             LocalFileDBHelper.Instance.Save();
-            installFile = file;
+            installFiles[taskId] = file;
         }
 
-        private void MovedCompleted()
+        private void MovedCompleted(string taskId)
         {
-            if (installFile.FileType == FileType.Analysis)
+            installFiles.TryRemove(taskId, out var installFile);
+            if (installFile?.FileType == FileType.Analysis)
             {
                 InstallOrUninstall(installFile as SoftwareFile);
             }
-            else if (installFile.FileType == FileType.Tool)
+            else if (installFile?.FileType == FileType.Tool)
             {
                 InstallOrUninstall(installFile as ToolFile);
             }
