@@ -62,11 +62,9 @@ namespace IxsaRio
             try
             {
                 byte[] arr = Convert.FromBase64String(strbaser64);
+                // GDI+ 在位图的整个生命周期内都要读这个流，所以不关闭它
                 MemoryStream ms = new MemoryStream(arr);
-                // GDI+ bitmaps normally need their stream kept open for their whole life; closing
-                // it here may break later use of the returned image.
                 Bitmap bmp = new Bitmap(ms);
-                ms.Close();
                 return bmp;
             }
             catch (Exception)
@@ -481,17 +479,24 @@ namespace IxsaRio
             // 异步下载远程图片
             using (WebClient webClient = new WebClient())
             {
-                // async void: download or write errors here are not seen by the caller and surface
+                // async void: errors here are not seen by the caller, so a failed download is
+                // caught here and the avatar keeps its current image; write errors still surface
                 // as unhandled exceptions.
-                var imageData = await webClient.DownloadDataTaskAsync(new Uri(imageUrl));
-
-                // 转换到内存流并写入缓存
-                using (MemoryStream ms = new MemoryStream(imageData))
+                byte[] imageData;
+                try
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(cacheFile));
-                    File.WriteAllBytes(cacheFile, imageData);
-                    avatar.Image = Image.FromStream(ms);
+                    imageData = await webClient.DownloadDataTaskAsync(new Uri(imageUrl));
                 }
+                catch (WebException)
+                {
+                    return;
+                }
+
+                // 转换到内存流并写入缓存；图像在整个生命周期内都要读这个流，所以不释放它
+                MemoryStream ms = new MemoryStream(imageData);
+                Directory.CreateDirectory(Path.GetDirectoryName(cacheFile));
+                File.WriteAllBytes(cacheFile, imageData);
+                avatar.Image = Image.FromStream(ms);
             }
         }
 
