@@ -82,9 +82,15 @@ namespace IxsaRio.Utils
                     return;
                 }
 
+                // 卸载命令可带参数（如 MsiExec.exe /X{…}，或带引号的路径加开关）：程序路径到下一个引号
+                // （开头的引号已去掉）或 ".exe " 为止，其余作为参数
+                int quote = uninstallerPath.IndexOf('"');
+                int exe = uninstallerPath.IndexOf(".exe ", StringComparison.OrdinalIgnoreCase);
+                int end = quote >= 0 ? quote : exe >= 0 ? exe + 4 : uninstallerPath.Length;
                 var psi = new ProcessStartInfo
                 {
-                    FileName = uninstallerPath,
+                    FileName = uninstallerPath.Substring(0, end),
+                    Arguments = uninstallerPath.Substring(end).TrimStart('"').Trim(),
                     UseShellExecute = true
                 };
 
@@ -150,7 +156,7 @@ namespace IxsaRio.Utils
                                 displayName.Contains(regeditKeyword))
                             {
                                 // Removes the quotes around a path; arguments after a quoted path
-                                // stay in the string.
+                                // stay in the string, and UninstallSoftware splits them off.
                                 path = uninstallString.Trim().Trim('"');
                                 break;
                             }
