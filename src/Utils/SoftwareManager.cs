@@ -42,6 +42,7 @@ namespace IxsaRio.Utils
                 process.Exited += (sender, e) =>
                 {
                     int code = process.ExitCode;
+                    process.Dispose();
                     Console.WriteLine(" 安装器退出码:" + code);
 
                     // 明确处理退出码
@@ -100,6 +101,7 @@ namespace IxsaRio.Utils
                 // 在进程退出回调中添加检测逻辑
                 process.Exited += (sender, e) =>
                 {
+                    process.Dispose();
                     // 最多等待120秒 (每0.5秒检查一次)
                     for (int i = 0; i < 240; i++) // 240 = 120秒 / 0.5秒
                     {
