@@ -47,23 +47,24 @@ namespace IxsaRio
             return extendName.Substring(1, extendName.Length - 1);
         }
 
-        public static void RegisterFileType(FileTypeRegInfo regInfo, int result)
+        // 返回是否注册成功（忽略的后缀不注册，返回 false）
+        public static bool RegisterFileType(FileTypeRegInfo regInfo, int result)
         {
             try
             {
                 regInfo.ExtendName = regInfo.ExtendName.ToUpper();
                 if (GlobalConfig.ignoreExetenName.Contains(regInfo.ExtendName))
-                    return;
+                    return false;
                 if (result == 0)
                 {
-                    DeleteRegister(regInfo.ExtendName);
-                    return;
+                    return DeleteRegister(regInfo.ExtendName);
                 }
-                RegistryHelper.SetFileAssociation(regInfo.ExtendName, regInfo.ExePath, regInfo.FriendlyName, regInfo.Description, regInfo.IconPath);
+                return RegistryHelper.SetFileAssociation(regInfo.ExtendName, regInfo.ExePath, regInfo.FriendlyName, regInfo.Description, regInfo.IconPath);
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(ex, "error.log");
+                return false;
             }
         }
 
@@ -92,8 +93,7 @@ namespace IxsaRio
             try
             {
                 regInfo.ExtendName = regInfo.ExtendName.ToUpper();
-                RegisterFileType(regInfo, 1);
-                return true;
+                return RegisterFileType(regInfo, 1);
             }
             catch (Exception ex)
             {

@@ -175,6 +175,12 @@ public class RuleTests : AppTest
     }
 
     [Fact]
+    public void RegisteringAFileTypeThatFailsIsNotReportedAsDone()
+    {
+        Assert.False(FileTypeRegister.UpdateFileTypeRegInfo(new FileTypeRegInfo(".wfc") { ExePath = Path.Combine(Dir, "没有这个程序.exe") }));
+    }
+
+    [Fact]
     public void DownloadManagerRefusesAUrlThatIsStillQueued()
     {
         // 找不到的文件：第一次失败后等 1 秒重试，这段时间里地址一直在队列里
