@@ -73,7 +73,7 @@ namespace IxsaRio
         {
             try
             {
-                if (GlobalConfig.ignoreExetenName.Contains(extendName))
+                if (GlobalConfig.ignoreExetenName.Contains(extendName.ToUpper()))
                     return false;
 
                 extendName = extendName.ToUpper();
