@@ -87,7 +87,7 @@ namespace IxsaRio
         {
             ".EXE",
             ".PDF",
-            "EXECL",
+            ".XLSX",
             ".WORD",
             ".DOCX",
             ".DMP",
