@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.IO;
@@ -42,7 +43,8 @@ namespace IxsaRio
         public event EventHandler<InstallProgressEventArgs> InstallStatusChanged;
         public event EventHandler<DownloadStatusChangedEventArgs> StatusChanged;
         Dictionary<string, FileDownLoadTask> taskList = new Dictionary<string, FileDownLoadTask>();
-        FileItem installFile = new FileItem();
+        // 下载完成时记下的文件，按任务号存放，移动完成时各取各的
+        ConcurrentDictionary<string, FileItem> installFiles = new ConcurrentDictionary<string, FileItem>();
 
         public FileManager()
         {
@@ -200,6 +202,7 @@ namespace IxsaRio
                     return;
             }
             string softwareId = softwareFile.SerialNumber;
+            bool uninstalled = false;
             try
             {
                 switch (softwareFile.FileType)
@@ -211,9 +214,22 @@ namespace IxsaRio
                         softwareFile.Installed = false;
                         softwareFile.InstallPath = null;
                         LocalFileDBHelper.Instance.UpdateAnalysisFile(softwareFile.SoftwareName, softwareFile.VersionNumber, softwareFile as AnalysisSoftwareFile);
+                        uninstalled = true;
                         if (register)
                         {
                             RegisterAnalysisFileType(softwareFile as AnalysisSoftwareFile, false);
+                        }
+                        break;
+                    case FileType.Tool:
+                        var installer2 = new SoftwareInstaller(softwareFile);
+                        await installer2.UninstallAsync();
+                        softwareFile.Installed = false;
+                        softwareFile.InstallPath = null;
+                        LocalFileDBHelper.Instance.UpdateToolFile(softwareFile.SoftwareName, softwareFile.VersionNumber, softwareFile as ToolFile);
+                        uninstalled = true;
+                        if (register)
+                        {
+                            RegisterToolFileType(softwareFile as ToolFile, false);
                         }
                         break;
                     case FileType.Plugin:
@@ -222,6 +238,7 @@ namespace IxsaRio
                         softwareFile.Installed = false;
                         softwareFile.InstallPath = null;
                         LocalFileDBHelper.Instance.UpdatePluginFile(softwareFile.SoftwareName, softwareFile.VersionNumber, softwareFile as PluginFile);
+                        uninstalled = true;
                         break;
                     default:
                         InstallStatusChanged?.Invoke(this, new InstallProgressEventArgs("", InstallStatus.Failed,
@@ -239,9 +256,12 @@ namespace IxsaRio
             finally
             {
                 LocalFileDBHelper.Instance.Save();
-                InstallStatusChanged?.Invoke(this,
-                    new InstallProgressEventArgs(softwareId, InstallStatus.Finished, softwareFile.SoftwareName, 100, "安装完成!"));
-
+                // 卸载出错或类型不支持时已报过失败，不再报完成
+                if (uninstalled)
+                {
+                    InstallStatusChanged?.Invoke(this,
+                        new InstallProgressEventArgs(softwareId, InstallStatus.Finished, softwareFile.SoftwareName, 100, "安装完成!"));
+                }
             }
         }
 
@@ -391,7 +411,7 @@ namespace IxsaRio
                     DownloadCompleted(e.TaskId);
                     break;
                 case DownloadStatus.MoveCompleted:
-                    MovedCompleted();
+                    MovedCompleted(e.TaskId);
                     break;
                 case DownloadStatus.Error:
                     needRemoveTask = true;
@@ -456,16 +476,17 @@ namespace IxsaRio
             file.ByDownloadFile(fileInfo, arg);
             InsertDB(task.Type, file);
             LocalFileDBHelper.Instance.Save();
-            installFile = file;
+            installFiles[taskId] = file;
         }
 
-        private void MovedCompleted()
+        private void MovedCompleted(string taskId)
         {
-            if (installFile.FileType == FileType.Analysis)
+            installFiles.TryRemove(taskId, out var installFile);
+            if (installFile?.FileType == FileType.Analysis)
             {
                 InstallOrUninstall(installFile as SoftwareFile);
             }
-            else if (installFile.FileType == FileType.Tool)
+            else if (installFile?.FileType == FileType.Tool)
             {
                 InstallOrUninstall(installFile as ToolFile);
             }

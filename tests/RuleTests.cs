@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using IxsaRio;
@@ -94,6 +95,7 @@ public class RuleTests : AppTest
         Assert.False(db.AddFileData(Plugin(2)));
         Assert.True(db.AddFileData(new StandardFile { FileName = "规范", StatndrdName = "规范", Tags = new List<FileTag> { new FileTag { Level = 1, TagText = "行业标准" } } }));
         Assert.False(db.AddFileData(new StandardFile { FileName = "规范", StatndrdName = "规范" }));
+        Assert.False(db.AddFileData(new StandardFile { FileName = "规范.pdf", StatndrdName = "规范" }));
 
         var updated = Analysis(3);
         Assert.True(db.UpdateAnalysisFile("甲", 0, updated));
@@ -115,9 +117,68 @@ public class RuleTests : AppTest
         string broken = Path.Combine(Dir, "broken.dbs");
         File.WriteAllText(broken, "<损坏");
         Assert.False(reloaded.ReLoader(broken));
+        Assert.Throws<InvalidDataException>(() => XmlHelper.AutoSave(new FileTag(), broken, null));
+        Assert.Equal("<损坏", File.ReadAllText(broken));
         Assert.Single(reloaded.GetPluginFileList());
         Assert.True(reloaded.ReLoader(Path.Combine(Dir, "missing.dbs")));
         Assert.Empty(reloaded.GetPluginFileList());
+    }
+
+    [Fact]
+    public void TagQueriesGiveWholeResultsWhileAnotherThreadChangesTheCatalogue()
+    {
+        var db = new LocalFileDBHelper(Path.Combine(Dir, "none.dbs"));
+        PluginFile Tagged(string name) => new PluginFile { SoftwareName = name, Tags = new List<FileTag> { new FileTag { Level = 1, TagText = "标签" } } };
+        for (int i = 0; i < 500; i++) db.AddFileData(Tagged("插件" + i));
+        var until = DateTime.Now.AddSeconds(1);
+        var changes = new System.Threading.Thread(() =>
+        {
+            while (DateTime.Now < until) { db.AddFileData(Tagged("新插件")); db.RemoveFileData(FileType.Plugin, "新插件", 0); }
+        });
+        // 每次改动后下一次查询重建索引：几个线程同时查询，一个重建时别的正在读
+        var errors = new ConcurrentQueue<Exception>();
+        var queries = Enumerable.Range(0, 8).Select(_ => new System.Threading.Thread(() =>
+        {
+            try
+            {
+                while (DateTime.Now < until)
+                {
+                    Assert.True(db.GetFilesByTagLevel(1).Count >= 500);
+                    Assert.True(db.GetFilesByTag("标签", 1).Count >= 500);
+                }
+            }
+            catch (Exception ex) { errors.Enqueue(ex); }
+        })).ToList();
+        changes.Start();
+        queries.ForEach(t => t.Start());
+        queries.ForEach(t => t.Join());
+        changes.Join();
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void SettingsThatCannotBeReadFallBackToTheDefaultFolders()
+    {
+        var configFile = typeof(GlobalConfig).GetField("configFilePath", BindingFlags.NonPublic | BindingFlags.Static);
+        string saved = (string)configFile.GetValue(null), broken = Path.Combine(Dir, "config.xml");
+        File.WriteAllText(broken, "<损坏");
+        configFile.SetValue(null, broken);
+        try
+        {
+            GlobalConfig.LoadSettings();
+            Assert.Equal(Path.Combine(GlobalConfig.AppDataPath, "下载"), GlobalConfig.DownloadPath);
+            Assert.Equal(Path.Combine(GlobalConfig.AppDataPath, "软件安装包"), GlobalConfig.AppPackagePath);
+        }
+        finally
+        {
+            configFile.SetValue(null, saved);
+        }
+    }
+
+    [Fact]
+    public void RegisteringAFileTypeThatFailsIsNotReportedAsDone()
+    {
+        Assert.False(FileTypeRegister.UpdateFileTypeRegInfo(new FileTypeRegInfo(".wfc") { ExePath = Path.Combine(Dir, "没有这个程序.exe") }));
     }
 
     [Fact]

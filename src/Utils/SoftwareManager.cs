@@ -42,6 +42,7 @@ namespace IxsaRio.Utils
                 process.Exited += (sender, e) =>
                 {
                     int code = process.ExitCode;
+                    process.Dispose();
                     Console.WriteLine(" 安装器退出码:" + code);
 
                     // 明确处理退出码
@@ -82,9 +83,15 @@ namespace IxsaRio.Utils
                     return;
                 }
 
+                // 卸载命令可带参数（如 MsiExec.exe /X{…}，或带引号的路径加开关）：程序路径到下一个引号
+                // （开头的引号已去掉）或 ".exe " 为止，其余作为参数
+                int quote = uninstallerPath.IndexOf('"');
+                int exe = uninstallerPath.IndexOf(".exe ", StringComparison.OrdinalIgnoreCase);
+                int end = quote >= 0 ? quote : exe >= 0 ? exe + 4 : uninstallerPath.Length;
                 var psi = new ProcessStartInfo
                 {
-                    FileName = uninstallerPath,
+                    FileName = uninstallerPath.Substring(0, end),
+                    Arguments = uninstallerPath.Substring(end).TrimStart('"').Trim(),
                     UseShellExecute = true
                 };
 
@@ -94,6 +101,7 @@ namespace IxsaRio.Utils
                 // 在进程退出回调中添加检测逻辑
                 process.Exited += (sender, e) =>
                 {
+                    process.Dispose();
                     // 最多等待120秒 (每0.5秒检查一次)
                     for (int i = 0; i < 240; i++) // 240 = 120秒 / 0.5秒
                     {
@@ -150,7 +158,7 @@ namespace IxsaRio.Utils
                                 displayName.Contains(regeditKeyword))
                             {
                                 // Removes the quotes around a path; arguments after a quoted path
-                                // stay in the string.
+                                // stay in the string, and UninstallSoftware splits them off.
                                 path = uninstallString.Trim().Trim('"');
                                 break;
                             }
