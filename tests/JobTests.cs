@@ -117,6 +117,10 @@ public class JobTests : AppTest
             await Fx.LoadCatalogue();
             Assert.Equal(new[] { sw.FileName }, Fx.Ui(() => Cards(page)));
             Assert.Equal("1", badge);
+            // 刷新换下的旧卡片被释放
+            var card = Fx.Ui(() => Card(page, sw.FileName));
+            Fx.Ui(() => page.RefreshData());
+            Assert.True(card.IsDisposed);
         }
         finally
         {

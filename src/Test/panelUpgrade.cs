@@ -87,7 +87,10 @@ namespace IxsaRio.Test
             lbTotal.Text = $"共有{toUpdateVms.Count}项可升级";
 
             Global.SuspendLayout(flowLayoutPanel1);
+            // 移除的旧项要释放，否则句柄和事件订阅随每次刷新累积
+            var oldViews = flowLayoutPanel1.Controls.Cast<Control>().ToList();
             flowLayoutPanel1.Controls.Clear();
+            oldViews.ForEach(view => view.Dispose());
             // Re-enabled here since the resize handler switches AutoScroll off during width
             // changes.
             flowLayoutPanel1.AutoScroll = true;
