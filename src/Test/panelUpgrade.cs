@@ -121,8 +121,8 @@ namespace IxsaRio.Test
             // 基于过滤后的待升级数量更新无数据面板
             Global.UpdatePanelVisibility(toUpdateVms.Count, panelNoData);
 
-            // The badge count is the filtered count, so it shrinks while a search is active.
-            RouterManager.Instance.ShowUpgradeBadge(toUpdateVms.Count+"");
+            // 角标数量取全部可升级项，不受搜索过滤影响
+            RouterManager.Instance.ShowUpgradeBadge(netItemVms.Count(item => item.UpdateType == UpdateType.VersionUpdate)+"");
 
         }
 
