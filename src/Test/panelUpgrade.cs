@@ -13,9 +13,8 @@ namespace IxsaRio.Test
     public partial class panelUpgrade : UserControl
     {
         /// <summary>
-        /// Scroll offset captured on the first resize while it is still (0,0), as a positive point,
-        /// then reapplied after every width adjustment. Once set to non-zero it is never
-        /// recaptured.
+        /// Scroll offset captured on every resize, as a positive point, then reapplied after the
+        /// width adjustment.
         /// </summary>
         private Point _scrollPos;
 
@@ -199,10 +198,7 @@ namespace IxsaRio.Test
         {
             // AutoScrollPosition is negative while scrolled; negating it gives the positive form
             // its setter expects, e.g. (0,-120) is stored as (0,120).
-            if (_scrollPos.Equals(new Point(0, 0)))
-            {
-                _scrollPos = new Point(-flowLayoutPanel1.AutoScrollPosition.X, -flowLayoutPanel1.AutoScrollPosition.Y);
-            }
+            _scrollPos = new Point(-flowLayoutPanel1.AutoScrollPosition.X, -flowLayoutPanel1.AutoScrollPosition.Y);
 
             // 临时禁用布局时禁用自动滚动，防止 Width 变化触发 ScrollControlIntoView 跳转
             flowLayoutPanel1.AutoScroll = false;
