@@ -19,9 +19,9 @@ namespace IxsaRio.Test
         private void initUI()
         {
             // Each time the server config finishes loading, the list is rebuilt with the current
-            // search text. The handler is never removed, so it keeps the control reachable from
-            // the singleton.
-            ServerFileConfig.Instance.GetServerFileConfigCompleted += () => LoadServerFilesToView();
+            // search text. The handler is removed when the control is disposed.
+            ServerFileConfig.Instance.GetServerFileConfigCompleted += LoadServerFilesToView;
+            Disposed += (s, e) => ServerFileConfig.Instance.GetServerFileConfigCompleted -= LoadServerFilesToView;
         }
 
         private void LoadServerFilesToView()
@@ -48,8 +48,10 @@ namespace IxsaRio.Test
 
             dataList.AddRange(otherSoftItemViewModels);
 
-            // Clearing removes the old item views without disposing them.
+            // 移除的旧项要释放，否则句柄随每次刷新累积
+            var oldViews = flowLayoutPanel1.Controls.Cast<Control>().ToList();
             flowLayoutPanel1.Controls.Clear();
+            oldViews.ForEach(view => view.Dispose());
             flowLayoutPanel1.AutoScroll = true;
             foreach (var item in dataList)
             {

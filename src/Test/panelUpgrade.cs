@@ -35,11 +35,9 @@ namespace IxsaRio.Test
 
         private void initUI()
         {
-            // 绑定全局配置加载完成事件，保证在数据就绪时刷新界面
-            ServerFileConfig.Instance.GetServerFileConfigCompleted += () => 
-            {
-                LoadServerFilesToView();
-            };
+            // 绑定全局配置加载完成事件，保证在数据就绪时刷新界面；控件释放时退订
+            ServerFileConfig.Instance.GetServerFileConfigCompleted += LoadServerFilesToView;
+            Disposed += (s, e) => ServerFileConfig.Instance.GetServerFileConfigCompleted -= LoadServerFilesToView;
         }
 
         private void SnapshotCheckedState()
