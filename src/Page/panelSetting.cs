@@ -36,7 +36,7 @@ namespace IxsaRio.Page
         /// </summary>
         private void btnDownLoadDir_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.Description = "请选择下载目录";
             DialogResult result = folderBrowserDialog.ShowDialog();
 
@@ -47,7 +47,7 @@ namespace IxsaRio.Page
                 // A folder without write access is rejected before the space check runs.
                 if (!Global.HasWritePermission(selectedFolder))
                 {
-                    new CommonTipsDialog("无写入权限：\r\n请重新选择下载目录").ShowDialog();
+                    using (var tips = new CommonTipsDialog("无写入权限：\r\n请重新选择下载目录")) tips.ShowDialog();
                     return;
                 }
 
@@ -60,7 +60,7 @@ namespace IxsaRio.Page
                     GlobalConfig.DownloadPath = selectedFolder;
                 } else
                 {
-                    new CommonTipsDialog($"空间仅剩余：{spaceTips}\r\n请重新选择下载目录").ShowDialog();
+                    using (var tips = new CommonTipsDialog($"空间仅剩余：{spaceTips}\r\n请重新选择下载目录")) tips.ShowDialog();
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace IxsaRio.Page
         /// </summary>
         private void btnChoose_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.Description = "请选择安装目录";
             DialogResult result = folderBrowserDialog.ShowDialog();
 
@@ -80,7 +80,7 @@ namespace IxsaRio.Page
 
                 if (!Global.HasWritePermission(selectedFolder))
                 {
-                    new CommonTipsDialog("无写入权限：\r\n请重新选择安装目录").ShowDialog();
+                    using (var tips = new CommonTipsDialog("无写入权限：\r\n请重新选择安装目录")) tips.ShowDialog();
                     return;
                 }
 
@@ -91,7 +91,7 @@ namespace IxsaRio.Page
                     GlobalConfig.AppPackagePath = selectedFolder;
                 } else
                 {
-                    new CommonTipsDialog($"空间仅剩余：{spaceTips}\r\n请重新选择安装目录").ShowDialog();
+                    using (var tips = new CommonTipsDialog($"空间仅剩余：{spaceTips}\r\n请重新选择安装目录")) tips.ShowDialog();
                 }
             }
         }
@@ -118,8 +118,8 @@ namespace IxsaRio.Page
         }
 
         /// <summary>
-        /// Asks the server for the newest version. A null result reports failure; a newer version
-        /// opens the version window.
+        /// Asks the server for the newest version. A null result or an exception reports failure; a
+        /// newer version opens the version window.
         /// </summary>
         private void btnCheckUpgrade_Click(object sender, EventArgs e)
         {
@@ -132,7 +132,7 @@ namespace IxsaRio.Page
                     bool isNewest = Global.VersionComparison(Assembly.GetExecutingAssembly().GetName().Version.ToString(), softVersion.Version.Trim());
                     if (!isNewest)
                     {
-                        YLFrmVersion win = new YLFrmVersion(softVersion);  //实例化弹出框  
+                        using YLFrmVersion win = new YLFrmVersion(softVersion);  //实例化弹出框  
                         win.ShowDialog();
                     }
                     else
@@ -147,13 +147,13 @@ namespace IxsaRio.Page
             }
             catch (Exception)
             {
-
+                MessageBox.Show("检查更新失败");
             }
         }
 
         private void ShowUpgradeDialog(bool newVersion)
         {
-            var form = new ConfirmUpgradeDialog(newVersion);
+            using var form = new ConfirmUpgradeDialog(newVersion);
             form.OnConfirm += () =>
             {
             };
