@@ -40,7 +40,7 @@ namespace IxsaRio.Test
 
         private void btnUninstall_Click(object sender, EventArgs e)
         {
-            var dialog = new CommonConfirmDialog("是否确认卸载此软件？");
+            using var dialog = new CommonConfirmDialog("是否确认卸载此软件？");
             // Only confirming leads on to GoToUninstall; cancelling does nothing.
             dialog.OnConfirm += () =>
             {
@@ -90,7 +90,7 @@ namespace IxsaRio.Test
             var running = SoftwareManager.IsProgramRunning(_viewModel.ExePath);
             if (running)
             {
-                var dialog = new CommonTipsDialog(_viewModel.Name + "运行中，\r\n请先关闭");
+                using var dialog = new CommonTipsDialog(_viewModel.Name + "运行中，\r\n请先关闭");
                 dialog.ShowDialog();
             }
             else

@@ -155,23 +155,28 @@ namespace IxsaRio.Test
         {
             resourceDialog = new PanelDetailResourceDialog(FileType.Standard, software.SoftwareName);
             resourceDialog.ShowDialog();
+            resourceDialog.Dispose();
+            resourceDialog = null;
         }
 
         private void btnTestData_Click(object sender, EventArgs e)
         {
             resourceDialog = new PanelDetailResourceDialog(FileType.TestData, software.SoftwareName);
             resourceDialog.ShowDialog();
+            resourceDialog.Dispose();
+            resourceDialog = null;
         }
 
         private void btnManual_Click(object sender, EventArgs e)
         {
             resourceDialog = new PanelDetailResourceDialog(FileType.Manual, software.SoftwareName);
             resourceDialog.ShowDialog();
+            resourceDialog.Dispose();
+            resourceDialog = null;
         }
 
         /// <summary>
-        /// Progress is passed on only while the dialog is open; after it closes the last dialog
-        /// stays referenced but gets no updates.
+        /// Progress is passed on only while the dialog is open; it is released when it closes.
         /// </summary>
         public void ResourceDialogUpdateProgress(string fileName, double progress)
         {
@@ -204,7 +209,7 @@ namespace IxsaRio.Test
                         // first and click again.
                         if (!string.IsNullOrEmpty(path) && SoftwareManager.IsProgramRunning(path))
                         {
-                            var dialog = new CommonTipsDialog(analysisSoftware.SoftwareName + "运行中，\r\n请先关闭");
+                            using var dialog = new CommonTipsDialog(analysisSoftware.SoftwareName + "运行中，\r\n请先关闭");
                             dialog.ShowDialog();
                             return;
                         }
