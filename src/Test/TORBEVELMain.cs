@@ -428,7 +428,7 @@ namespace IxsaRio.Test
             menuItem2.IconActive = Properties.Resources.icon_softDownload;
             menuItem2.Text = "软件下载";
             menuItem3.Icon = Properties.Resources.icon_assetsDownload_d;
-            menuItem3.IconActive = Properties.Resources.icon_softDownload;
+            menuItem3.IconActive = Properties.Resources.icon_assetsDownload;
             menuItem3.Text = "资源下载";
             menuItem4.Icon = Properties.Resources.icon_Tools_d;
             menuItem4.IconActive = Properties.Resources.icon_Tools;
