@@ -111,7 +111,7 @@ namespace IxsaRio.Test
                 {
                     // ShowDialog is modal and runs inside the queued action, so later queued
                     // progress updates wait until the dialog is closed.
-                    CommonTipsDialog dialog = new CommonTipsDialog($"{e.FileName} \r\n下载失败！");
+                    using CommonTipsDialog dialog = new CommonTipsDialog($"{e.FileName} \r\n下载失败！");
                     dialog.OnConfirm += () =>
                     {
                         // Confirming the error dialog reuses the install handler with a Failed
@@ -324,6 +324,14 @@ namespace IxsaRio.Test
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                // 退订单例事件，窗口释放后下载、安装的回调不再投递到它
+                FileManager.Instance.InstallStatusChanged -= FileManager_InstallStatusChanged;
+                FileManager.Instance.StatusChanged -= DownloadManager_StatusChanged;
+                RouterManager.Instance.DetailPanelHandler -= ShowDetailPanel;
+                RouterManager.Instance.UpgradeBadgeHander -= ShowUpgradeBadge;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
