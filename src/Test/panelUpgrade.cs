@@ -13,9 +13,8 @@ namespace IxsaRio.Test
     public partial class panelUpgrade : UserControl
     {
         /// <summary>
-        /// Scroll offset captured on the first resize while it is still (0,0), as a positive point,
-        /// then reapplied after every width adjustment. Once set to non-zero it is never
-        /// recaptured.
+        /// Scroll offset captured on every resize, as a positive point, then reapplied after the
+        /// width adjustment.
         /// </summary>
         private Point _scrollPos;
 
@@ -36,11 +35,9 @@ namespace IxsaRio.Test
 
         private void initUI()
         {
-            // 绑定全局配置加载完成事件，保证在数据就绪时刷新界面
-            ServerFileConfig.Instance.GetServerFileConfigCompleted += () => 
-            {
-                LoadServerFilesToView();
-            };
+            // 绑定全局配置加载完成事件，保证在数据就绪时刷新界面；控件释放时退订
+            ServerFileConfig.Instance.GetServerFileConfigCompleted += LoadServerFilesToView;
+            Disposed += (s, e) => ServerFileConfig.Instance.GetServerFileConfigCompleted -= LoadServerFilesToView;
         }
 
         private void SnapshotCheckedState()
@@ -87,7 +84,10 @@ namespace IxsaRio.Test
             lbTotal.Text = $"共有{toUpdateVms.Count}项可升级";
 
             Global.SuspendLayout(flowLayoutPanel1);
+            // 移除的旧项要释放，否则句柄和事件订阅随每次刷新累积
+            var oldViews = flowLayoutPanel1.Controls.Cast<Control>().ToList();
             flowLayoutPanel1.Controls.Clear();
+            oldViews.ForEach(view => view.Dispose());
             // Re-enabled here since the resize handler switches AutoScroll off during width
             // changes.
             flowLayoutPanel1.AutoScroll = true;
@@ -118,8 +118,8 @@ namespace IxsaRio.Test
             // 基于过滤后的待升级数量更新无数据面板
             Global.UpdatePanelVisibility(toUpdateVms.Count, panelNoData);
 
-            // The badge count is the filtered count, so it shrinks while a search is active.
-            RouterManager.Instance.ShowUpgradeBadge(toUpdateVms.Count+"");
+            // 角标数量取全部可升级项，不受搜索过滤影响
+            RouterManager.Instance.ShowUpgradeBadge(netItemVms.Count(item => item.UpdateType == UpdateType.VersionUpdate)+"");
 
         }
 
@@ -196,10 +196,7 @@ namespace IxsaRio.Test
         {
             // AutoScrollPosition is negative while scrolled; negating it gives the positive form
             // its setter expects, e.g. (0,-120) is stored as (0,120).
-            if (_scrollPos.Equals(new Point(0, 0)))
-            {
-                _scrollPos = new Point(-flowLayoutPanel1.AutoScrollPosition.X, -flowLayoutPanel1.AutoScrollPosition.Y);
-            }
+            _scrollPos = new Point(-flowLayoutPanel1.AutoScrollPosition.X, -flowLayoutPanel1.AutoScrollPosition.Y);
 
             // 临时禁用布局时禁用自动滚动，防止 Width 变化触发 ScrollControlIntoView 跳转
             flowLayoutPanel1.AutoScroll = false;
