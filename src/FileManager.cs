@@ -55,7 +55,7 @@ namespace IxsaRio
         {
             if (!Global.HasWritePermission(saveDirectory))
             {
-                var msg = new CommonTipsDialog("无写入权限：\r\n请重新选择下载目录");
+                using var msg = new CommonTipsDialog("无写入权限：\r\n请重新选择下载目录");
                 msg.OnConfirm += () =>
                 {
                     InstallStatusChanged?.Invoke(this,
@@ -68,7 +68,7 @@ namespace IxsaRio
             var spaceAvailable = Global.CheckDiskSpace(saveDirectory);
             if (!String.IsNullOrEmpty(spaceAvailable))
             {
-                var msg = new CommonTipsDialog($"空间仅剩余：{spaceAvailable}\r\n请重新选择下载目录");
+                using var msg = new CommonTipsDialog($"空间仅剩余：{spaceAvailable}\r\n请重新选择下载目录");
                 msg.OnConfirm += () =>
                 {
                     InstallStatusChanged?.Invoke(this,

@@ -676,7 +676,7 @@ namespace IxsaRio
         {
             if (!File.Exists(exePath))
             {
-                var news = new CommonTipsDialog("文件不存在");
+                using var news = new CommonTipsDialog("文件不存在");
                 news.ShowDialog();
 
                 return;

@@ -62,6 +62,8 @@ namespace IxsaRio.Page
             var dataList = GetServerFiles().Where(item => (string.IsNullOrEmpty(currentSearchText) || item.FileName.Contains(currentSearchText))
                 && (SoftwareName == null || (item.RelationConfig?.Any(tag => tag.TagText == SoftwareName) ?? false))).ToList();
 
+            // 移除的旧卡片要释放，否则句柄随每次刷新累积
+            flowLayoutPanel1.Controls.Cast<Control>().ToList().ForEach(view => view.Dispose());
             flowLayoutPanel1.Controls.Clear();
             flowLayoutPanel1.AutoScroll = true;
             foreach (var item in dataList)

@@ -23,6 +23,8 @@ namespace IxsaRio.Page
         {
             var dataList = GetInstalledFiles(currentSearchText);
 
+            // 移除的旧卡片要释放，否则句柄随每次刷新累积
+            flowLayoutPanel1.Controls.Cast<Control>().ToList().ForEach(view => view.Dispose());
             flowLayoutPanel1.Controls.Clear();
             flowLayoutPanel1.AutoScroll = true;
             foreach (var item in dataList)

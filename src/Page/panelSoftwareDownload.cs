@@ -16,8 +16,9 @@ namespace IxsaRio.Page
         public panelSoftwareDownload()
         {
             InitializeComponent();
-            // 服务器配置加载完成后按当前搜索文本重建列表
-            ServerFileConfig.Instance.GetServerFileConfigCompleted += () => LoadServerFilesToView();
+            // 服务器配置加载完成后按当前搜索文本重建列表；控件释放时退订
+            ServerFileConfig.Instance.GetServerFileConfigCompleted += LoadServerFilesToView;
+            Disposed += (s, e) => ServerFileConfig.Instance.GetServerFileConfigCompleted -= LoadServerFilesToView;
         }
 
         private void LoadServerFilesToView()
@@ -37,6 +38,8 @@ namespace IxsaRio.Page
                     UpdateType = FileManager.Instance.CheckUpdate(netcfg.Database, item.FileName)
                 }).ToList();
 
+            // 移除的旧卡片要释放，否则句柄随每次刷新累积
+            flowLayoutPanel1.Controls.Cast<Control>().ToList().ForEach(view => view.Dispose());
             flowLayoutPanel1.Controls.Clear();
             flowLayoutPanel1.AutoScroll = true;
             foreach (var item in dataList)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using IxsaRio.Test;
 
@@ -21,6 +22,8 @@ namespace IxsaRio.Page
         {
             var dataList = panelMySoftware.GetInstalledFiles(currentSearchText);
 
+            // 移除的旧卡片要释放，否则句柄随每次刷新累积
+            flowLayoutPanel1.Controls.Cast<Control>().ToList().ForEach(view => view.Dispose());
             flowLayoutPanel1.Controls.Clear();
             flowLayoutPanel1.AutoScroll = true;
             foreach (var item in dataList)

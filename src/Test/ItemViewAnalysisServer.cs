@@ -128,7 +128,7 @@ namespace IxsaRio.Test
                         {
                             if (SoftwareManager.IsProgramRunning(exePath))
                             {
-                                new CommonTipsDialog(serverItem.SoftwareName+"运行中，\r\n请先关闭").ShowDialog();
+                                using (var tips = new CommonTipsDialog(serverItem.SoftwareName+"运行中，\r\n请先关闭")) tips.ShowDialog();
                                 return;
                             }
                         }

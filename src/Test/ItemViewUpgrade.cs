@@ -84,7 +84,7 @@ namespace IxsaRio.Test
                 var exePath = LocalFileDBHelper.Instance.GetAnalysisExePath(analysisSoftware.SoftwareName);
                 if (!string.IsNullOrEmpty(exePath) && Utils.SoftwareManager.IsProgramRunning(exePath))
                 {
-                    CommonTipsDialog dialog = new CommonTipsDialog($"{analysisSoftware.SoftwareName}运行中，\r\n请先关闭");
+                    using CommonTipsDialog dialog = new CommonTipsDialog($"{analysisSoftware.SoftwareName}运行中，\r\n请先关闭");
                     dialog.ShowDialog();
                     return;
                 }
