@@ -279,8 +279,7 @@ namespace IxsaRio
         public List<UpdateInfo> CheckUpdate(IxsaRio.ServerFile.ServerFileConfigData cfg)
         {
             var manager = new UpdateManager(LocalFileDBHelper.Instance, cfg);
-            var updates = manager.GetFilesNeedingUpdate();
-            return updates;
+            return manager.GetFilesNeedingUpdate();
         }
 
         public async Task DeleteFile(FileItem file)
@@ -429,7 +428,6 @@ namespace IxsaRio
         {
             FileDownLoadTask task = taskList[taskId];
             IDownloadableFile fileInfo = task.FileInfo;
-            string download_time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             FileItemConverterArg arg = new FileItemConverterArg();
             FileItem file = new FileItem();
             switch (fileInfo.FileType)
@@ -555,7 +553,6 @@ namespace IxsaRio
             var extendList = analysisFile.Extension.Split('|');
             for (int i = 0; i < extendList.Length; i++)
             {
-                var item = extendList[i];
                 FileTypeRegInfo regInfo = new FileTypeRegInfo();
                 regInfo.ExtendName = extendList[i];
                 regInfo.ExePath = analysisFile.ExePath;
@@ -576,7 +573,6 @@ namespace IxsaRio
             var extendList = toolFile.Extension.Split('|');
             for (int i = 0; i < extendList.Length; i++)
             {
-                var item = extendList[i];
                 FileTypeRegInfo regInfo = new FileTypeRegInfo();
                 regInfo.ExtendName = extendList[i];
                 regInfo.ExePath = toolFile.ExePath;

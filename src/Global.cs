@@ -64,8 +64,7 @@ namespace IxsaRio
                 byte[] arr = Convert.FromBase64String(strbaser64);
                 // GDI+ 在位图的整个生命周期内都要读这个流，所以不关闭它
                 MemoryStream ms = new MemoryStream(arr);
-                Bitmap bmp = new Bitmap(ms);
-                return bmp;
+                return new Bitmap(ms);
             }
             catch (Exception)
             {
@@ -253,9 +252,7 @@ namespace IxsaRio
         {
             string networkconfiginfo = NetworkFileHelper.ReadTextFromUrl(url);
 
-            var featureConfig = JsonHelper.SafeDeserialize<T>(networkconfiginfo, default(T));
-
-            return featureConfig;
+            return JsonHelper.SafeDeserialize<T>(networkconfiginfo, default(T));
         }
 
         //获取网络JSON格式文件（失败时读取本地缓存）
@@ -302,9 +299,7 @@ namespace IxsaRio
 
             if (!string.IsNullOrWhiteSpace(networkJsonInfo))
             {
-                var result = JsonHelper.SafeDeserialize<T>(networkJsonInfo);
-
-                return result;
+                return JsonHelper.SafeDeserialize<T>(networkJsonInfo);
             }
 
             // Network and cache both empty gives default(T), which is null for reference types.

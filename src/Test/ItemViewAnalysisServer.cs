@@ -82,8 +82,7 @@ namespace IxsaRio.Test
         
         private void OnClickTool()
         {
-            var updateType = _viewModel.UpdateType;
-            switch (updateType)
+            switch (_viewModel.UpdateType)
             {
                 case UpdateType.NewInstall:
                 case UpdateType.VersionUpdate:
@@ -93,8 +92,7 @@ namespace IxsaRio.Test
                     if (serverItem != null)
                     {
                         Global.setBtnStatusWaitting(btnAction);
-                        IDownloadableFile downloadFile = serverItem;
-                        FileManager.Instance.DownloadFile(downloadFile.FileType, downloadFile, GlobalConfig.DownloadPath);
+                        FileManager.Instance.DownloadFile(serverItem.FileType, serverItem, GlobalConfig.DownloadPath);
                     }
                     break;
                 case UpdateType.NoUpdate:
@@ -111,8 +109,7 @@ namespace IxsaRio.Test
         
         private void OnClickAnalysis()
         {
-            var updateType = _viewModel.UpdateType;
-            switch (updateType)
+            switch (_viewModel.UpdateType)
             {
                 case UpdateType.NewInstall:
                 case UpdateType.VersionUpdate:
@@ -135,8 +132,7 @@ namespace IxsaRio.Test
                         // The button switches to waiting before the download is queued, so it
                         // reflects the queue even if progress arrives late.
                         Global.setBtnStatusWaitting(btnAction);
-                        IDownloadableFile downloadFile = serverItem;
-                        FileManager.Instance.DownloadFile(downloadFile.FileType, downloadFile, GlobalConfig.DownloadPath);
+                        FileManager.Instance.DownloadFile(serverItem.FileType, serverItem, GlobalConfig.DownloadPath);
                     }
                     break;
                 case UpdateType.NoUpdate:

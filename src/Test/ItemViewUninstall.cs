@@ -27,7 +27,6 @@ namespace IxsaRio.Test
         /// </summary>
         private void InitData()
         {
-            Global.SetAvatarImage(pbIcon, _viewModel.Name,_viewModel.IconPath);
             Global.SetAvatarImage(pbIcon, _viewModel.Name, _viewModel.IconPath);
             lbName.Text = _viewModel.Name;
             // Each label keeps its fixed prefix and appends the value, so a null value shows just

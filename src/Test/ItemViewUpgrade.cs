@@ -92,8 +92,7 @@ namespace IxsaRio.Test
                 {
                     Global.setBtnStatusWaitting(btnAction);
                 }
-                IDownloadableFile file = analysisSoftware;
-                FileManager.Instance.DownloadFile(file.FileType, file, GlobalConfig.DownloadPath);
+                FileManager.Instance.DownloadFile(analysisSoftware.FileType, analysisSoftware, GlobalConfig.DownloadPath);
             }
         }
 

@@ -219,8 +219,7 @@ namespace IxsaRio.Test
                         this.btnAction.Text = "等待中";
                         Global.setBtnStatusWaitting(this.btnAction);
 
-                        ServerFile.IDownloadableFile downloadFile = analysisSoftware;
-                        FileManager.Instance.DownloadFile(downloadFile.FileType, downloadFile,
+                        FileManager.Instance.DownloadFile(analysisSoftware.FileType, analysisSoftware,
                             GlobalConfig.DownloadPath);
 
                     }
