@@ -1114,16 +1114,16 @@ namespace IxsaRio
         /// <summary>
         /// 删除手册文件信息
         /// </summary>
-        /// <param name="statndrdName">手册名称</param>
+        /// <param name="manualName">手册名称</param>
         /// <returns>删除是否成功</returns>
-        public bool RemoveManualFile(string statndrdName)
+        public bool RemoveManualFile(string manualName)
         {
             lock (databaseLock)
             {
                 try
                 {
                     var fileToRemove = database.ManualFile.FirstOrDefault(f =>
-                        f.ManualName == statndrdName);
+                        f.ManualName == manualName);
 
                     if (fileToRemove != null)
                     {
@@ -1144,10 +1144,10 @@ namespace IxsaRio
         /// <summary>
         /// 更新手册文件信息
         /// </summary>
-        /// <param name="statndrdName">手册名称</param>
+        /// <param name="manualName">手册名称</param>
         /// <param name="newFile">新的文件信息</param>
         /// <returns>更新是否成功</returns>
-        public bool UpdateManualFile(string statndrdName, ManualFile newFile)
+        public bool UpdateManualFile(string manualName, ManualFile newFile)
         {
             lock (databaseLock)
             {
@@ -1156,7 +1156,7 @@ namespace IxsaRio
                     // The replacement keeps its list position. The name passed in is matched
                     // against ManualName.
                     int index = database.ManualFile.FindIndex(f =>
-                        f.ManualName == statndrdName);
+                        f.ManualName == manualName);
 
                     if (index >= 0)
                     {
@@ -1177,14 +1177,14 @@ namespace IxsaRio
         /// <summary>
         /// 获取手册文件信息
         /// </summary>
-        /// <param name="statndrdName">手册名称</param>
+        /// <param name="manualName">手册名称</param>
         /// <returns>匹配的文件信息或null</returns>
-        public ManualFile GetManualFile(string statndrdName)
+        public ManualFile GetManualFile(string manualName)
         {
             lock (databaseLock)
             {
                 return database.ManualFile.FirstOrDefault(f =>
-                f.ManualName == statndrdName);
+                f.ManualName == manualName);
             }
         }
         /// <summary>

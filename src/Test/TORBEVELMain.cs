@@ -41,7 +41,7 @@ namespace IxsaRio.Test
             initData();
 
             FileManager.Instance.InstallStatusChanged += FileManager_InstallStatusChanged;
-            FileManager.Instance.StatusChanged += DownloadManager_StatusChanged;
+            FileManager.Instance.StatusChanged += FileManager_StatusChanged;
             RouterManager.Instance.DetailPanelHandler += ShowDetailPanel;
             RouterManager.Instance.UpgradeBadgeHander += ShowUpgradeBadge;
         }
@@ -66,7 +66,7 @@ namespace IxsaRio.Test
             }
         }
 
-        private void DownloadManager_StatusChanged(object sender, DownloadStatusChangedEventArgs e)
+        private void FileManager_StatusChanged(object sender, DownloadStatusChangedEventArgs e)
         {
             Console.WriteLine($"会话: {e.TaskId} 下载进度: {e.Progress:0.##}%, 状态: {e.Status}");
             Action action = delegate
@@ -328,7 +328,7 @@ namespace IxsaRio.Test
             {
                 // 退订单例事件，窗口释放后下载、安装的回调不再投递到它
                 FileManager.Instance.InstallStatusChanged -= FileManager_InstallStatusChanged;
-                FileManager.Instance.StatusChanged -= DownloadManager_StatusChanged;
+                FileManager.Instance.StatusChanged -= FileManager_StatusChanged;
                 RouterManager.Instance.DetailPanelHandler -= ShowDetailPanel;
                 RouterManager.Instance.UpgradeBadgeHander -= ShowUpgradeBadge;
             }

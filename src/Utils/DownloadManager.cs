@@ -125,17 +125,17 @@ namespace IxsaRio.Utils
         /// <summary>
         /// 暂停下载
         /// </summary>
-        public void PauseDownload(DownloadTaskInfo taskId)
+        public void PauseDownload(DownloadTaskInfo taskInfo)
         {
             // Only the URL is checked; a null argument throws NullReferenceException instead.
-            if (string.IsNullOrWhiteSpace(taskId.Url))
-                throw new ArgumentNullException(nameof(taskId));
+            if (string.IsNullOrWhiteSpace(taskInfo.Url))
+                throw new ArgumentNullException(nameof(taskInfo));
 
             lock (_lock)
             {
                 // The lookup uses the TaskID of the passed object, but the status change goes to
                 // the stored instance and no StatusChanged event is raised.
-                if(activeTasks.TryGetValue(taskId.TaskID, out var downloadTaskInfo))
+                if(activeTasks.TryGetValue(taskInfo.TaskID, out var downloadTaskInfo))
                 {
                     downloader.PauseDownload(downloadTaskInfo.Url);
                     downloadTaskInfo.Status = DownloadStatus.Paused;
