@@ -308,8 +308,8 @@ namespace IxsaRio.ServerFile
     }
 
     /// <summary>
-    /// Only ExeName and SoftwareName carry Chinese JSON keys. The other properties serialize under
-    /// their C# names, so renaming them changes the file format.
+    /// Only ExeName and SoftwareName set their Chinese JSON keys here. The other properties take
+    /// theirs from IDownloadableFile.
     /// </summary>
     public class Plugin : IDownloadableFile
     {
@@ -463,8 +463,8 @@ namespace IxsaRio.ServerFile
         //关系配置
         public List<FileTag> RelationConfig { get; set; }
         /// <summary>
-        /// This, TagConfig and SoftwareName use Chinese JSON keys. The rest serialize under their
-        /// C# names.
+        /// This, TagConfig and SoftwareName set their Chinese JSON keys here. The rest take theirs
+        /// from IDownloadableFile.
         /// </summary>
         [JsonProperty("历史版本")]
         public List<HistoryVersion> HistoryVersionList { get; set; }
@@ -476,8 +476,8 @@ namespace IxsaRio.ServerFile
         public string SoftwareName { get; set; }
     }
     /// <summary>
-    /// JSON uses the Chinese keys, so the lower-case C# names can be renamed without changing the
-    /// format.
+    /// JSON uses the Chinese keys. The detail page's version table binds its columns to the
+    /// lower-case C# names, so those must keep their names.
     /// </summary>
     public class HistoryVersion
     {
@@ -577,7 +577,7 @@ namespace IxsaRio.ServerFile
         public string Description { get; set; }
 
         /// <summary>
-        /// No JsonProperty here, so these serialize under their C# names.
+        /// No JsonProperty here: these take their Chinese keys from IDownloadableFile.
         /// </summary>
         public string Version { get; set; }
         public string VersionLog { get; set; }

@@ -1,7 +1,7 @@
 namespace IxsaRio.Utils
 {
     /// <summary>
-    /// Identifies the phase of decompression operation a
+    /// Identifies the phase of a decompression operation.
     /// </summary>
     public enum ZipProgressPhase
     {
